@@ -281,7 +281,7 @@ namespace C1.Win.C1Chart
 				// axises we will need
                 ChartAxis x = _chartarea.AxisX;
                 ChartAxis y;
-                if (m_group.DrawingOrder == DrawingOrderEnum.Back)
+                if (m_group.DrawingOrder == 0)
                     y = _chartarea.AxisY;
                 else
                     y = _chartarea.AxisY2;

@@ -1,4 +1,4 @@
-using C1.Util.Styles;
+using C1.Util.Styles; using System.ComponentModel;
 using C1.Win.C1ChartBase;
 using System.Xml.Serialization;
 

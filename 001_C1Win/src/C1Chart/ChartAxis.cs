@@ -3,7 +3,7 @@ using System.Drawing;
 using C1.Win.C1ChartBase;
 using C1.Win;
 using C1.Util.Styles;
-using System.ComponentModel;
+using System.ComponentModel; using System.Drawing.Drawing2D;
 
 namespace C1.Win.C1Chart
 {

@@ -177,7 +177,7 @@ namespace C1.Win.C1Chart
 		{
 			if (this._chart != null)
 			{	
-				C1.Win.C1ChartBase.ChartArea rca = this._chart.ChartArea._area;
+				ChartArea rca = this._chart.ChartArea._area;
 				rca.AxisX.calculateParameters(null);
 				rca.AxisY.calculateParameters(null);
 				rca.AxisY2.calculateParameters(null);

@@ -1,6 +1,6 @@
 namespace C1.Win.C1Chart
 {
-	internal class DataStacker 
+	internal partial class DataStacker
 	{
 		private interPolater m_baseVals = null;
 		private PointD[] m_points = null;

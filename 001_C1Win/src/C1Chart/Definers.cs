@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.ComponentModel;
 using System.Xml;
-using C1.Win.C1ChartBase;
+using C1.Win.C1ChartBase; using C1.Util.Styles;
 
 namespace C1.Win.C1Chart
 {
@@ -877,7 +877,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the location of the upper left corner of the Chart title's bounding rectangle.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Point Location
         {
             get { return m_title.Location; }
@@ -887,7 +887,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the size of the Chart title's bounding rectangle.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Size Size
         {
             get { return m_title.Size; }
@@ -958,7 +958,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the visual style of a Chart title.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Style Style
         {
             get { return Style.newStyleFromBaseStyle(m_title.Style); }
@@ -1054,7 +1054,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the location of the upper left corner of the Chart legend's bounding rectangle.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Point Location
         {
             get { return m_legend.Location; }
@@ -1064,7 +1064,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the size of the Chart legend's bounding rectangle.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Size Size
         {
             get { return m_legend.Size; }
@@ -1135,7 +1135,7 @@ namespace C1.Win.C1Chart
         /// <summary>
         /// Gets or sets the visual style of a Chart legend.
         /// </summary>
-        [C1.Win.C1ChartBase.DesignerSerializationVisibilityAttribute(C1.Win.C1ChartBase.DesignerSerializationVisibility.Hidden)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public Style Style
         {
             get { return Style.newStyleFromBaseStyle(m_legend.Style); }

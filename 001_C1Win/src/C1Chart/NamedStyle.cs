@@ -152,7 +152,7 @@ namespace C1.Win.C1Chart
 		internal object createBorder( string str )
 		{
 			string[] ss = str.Split(',');
-			BorderStyleEnum bse = (BorderStyleEnum)fromString(ss[0], typeof(BorderStyleEnum));
+			C1.Win.C1ChartBase.BorderStyleEnum bse = (C1.Win.C1ChartBase.BorderStyleEnum)fromString(ss[0], typeof(C1.Win.C1ChartBase.BorderStyleEnum));
 			string sc = ss[1];
 			if ( ss.Length > 3 )
 			{

@@ -300,7 +300,7 @@ namespace C1.Win.C1Chart
 			g.FillPolygon(brush, rfp);
 			g.DrawPolygon(pen, rfp);
 
-			polys[n - 1] = new IndexedPoly(rfp);
+			polys[n - 1] = new IndexedPoly(Array.ConvertAll(rfp, p => (PointF)p));
 
 			if (m_dy >= 0) 
 			{
@@ -320,7 +320,7 @@ namespace C1.Win.C1Chart
 			g.FillPolygon(brush, rfp);
 			g.DrawPolygon(pen, rfp);
 			
-			polys[0] = new IndexedPoly(rfp);
+			polys[0] = new IndexedPoly(Array.ConvertAll(rfp, p => (PointF)p));
 
 			if (!oldcolor.IsEmpty)
 				br.Color = oldcolor;

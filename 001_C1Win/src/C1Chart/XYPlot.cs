@@ -210,7 +210,7 @@ namespace C1.Win.C1Chart
 								// set up some symbol representative variables to save time later:
 								CFPen		 linepen = ser.LineStyle._createCFPen(_chart.m_osBmp);
 								baseSymbolDraw sym = null;
-								if (ser.SymbolStyle.Shape != SymbolEnum.Nothing && !do3d)
+								if (ser.SymbolStyle.Shape != SymbolShapeEnum.None && !do3d)
 									sym = new baseSymbolDraw((Win.C1ChartBase.SymbolShapeEnum)ser.SymbolStyle.Shape, ser.SymbolStyle.Color, ser.SymbolStyle.Size, null);
 
 								PointD[]	pdata = ser.PointData.CopyDataOutPD();

@@ -1,0 +1,159 @@
+using System;
+using System.Collections;
+
+namespace C1.Win.C1Chart
+{
+	/// <summary>
+	/// The data of a chart group: its series and the value that marks a hole.
+	/// </summary>
+	public class ChartData
+	{
+		private ChartGroup m_group = null;
+		private ChartDataSeriesCollection m_series = null;
+		private double m_hole = double.MaxValue;
+		private int m_unique = 0;
+
+		public ChartData(ChartGroup group)
+		{
+			m_group = group;
+			m_series = new ChartDataSeriesCollection(this);
+		}
+
+		internal ChartGroup _group
+		{
+			get { return m_group; }
+		}
+
+		internal C1Chart _chart
+		{
+			get { return m_group == null ? null : m_group._chart; }
+		}
+
+		public ChartDataSeriesCollection SeriesList
+		{
+			get { return m_series; }
+		}
+
+		public ChartDataSeries this[int index]
+		{
+			get { return m_series[index]; }
+		}
+
+		public double Hole
+		{
+			get { return m_hole; }
+			set
+			{
+				m_hole = value;
+				NotifyChanges();
+			}
+		}
+
+		public bool IsHole(double val)
+		{
+			return double.IsNaN(val) || double.IsInfinity(val) || val == m_hole;
+		}
+
+		internal void NotifyChanges()
+		{
+			if (m_group != null)
+				m_group.NotifyChanges();
+		}
+
+		internal int unique()
+		{
+			return ++m_unique;
+		}
+
+		// the data a new chart shows: four series of five points
+		internal void _setDefaultData()
+		{
+			double[] x = new double[] { 1, 2, 3, 4, 5 };
+			double[][] y = new double[][] {
+				new double[] { 20, 22, 19, 24, 25 }, new double[] { 8, 12, 10, 12, 15 },
+				new double[] { 10, 16, 17, 15, 23 }, new double[] { 16, 19, 15, 22, 18 } };
+			m_series.RemoveAll();
+			foreach (double[] ys in y)
+			{
+				ChartDataSeries s = m_series.AddNewSeries();
+				s.X.CopyDataIn(x);
+				s.Y.CopyDataIn(ys);
+			}
+		}
+
+		/// <summary>
+		/// Largest and smallest X and Y of the series that are not excluded (MinValue/MaxValue when none).
+		/// </summary>
+		internal void getDataExtremes(ref double xmax, ref double xmin, ref double ymax, ref double ymin)
+		{
+			getDataExtremesPos(ref xmax, ref xmin, ref ymax, ref ymin, false, false);
+		}
+
+		/// <summary>
+		/// The same, counting on a log axis only the values above zero.
+		/// </summary>
+		internal void getDataExtremesPos(ref double xmax, ref double xmin, ref double ymax, ref double ymin, bool xlog, bool ylog)
+		{
+			xmax = double.MinValue;
+			xmin = double.MaxValue;
+			ymax = double.MinValue;
+			ymin = double.MaxValue;
+			foreach (ChartDataSeries s in m_series)
+			{
+				if (s.Display == SeriesDisplayEnum.Exclude)
+					continue;
+				ChartPointData cpd = s.m_cpdata;
+				extremes(cpd.X, xlog, ref xmax, ref xmin);
+				extremes(cpd.Y, ylog, ref ymax, ref ymin);
+				int n = cpd._seriesCountMinMax;
+				if (n > 1) extremes(cpd.Y1, ylog, ref ymax, ref ymin);
+				if (n > 2) extremes(cpd.Y2, ylog, ref ymax, ref ymin);
+				if (n > 3) extremes(cpd.Y3, ylog, ref ymax, ref ymin);
+			}
+		}
+
+		private void extremes(double[] vals, bool log, ref double max, ref double min)
+		{
+			if (vals == null)
+				return;
+			foreach (double v in vals)
+			{
+				if (IsHole(v) || (log && v <= 0.0))
+					continue;
+				if (v > max) max = v;
+				if (v < min) min = v;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Carries the series of a group through serialization.
+	/// </summary>
+	internal class ChartDataSerializer
+	{
+		private ArrayList m_series = new ArrayList();
+		private double m_hole = double.MaxValue;
+
+		public ChartDataSerializer()
+		{
+		}
+
+		public ChartDataSerializer(ChartData data)
+		{
+			m_hole = data.Hole;
+			foreach (ChartDataSeries s in data.SeriesList)
+				m_series.Add(s);
+		}
+
+		public void SetChartData(ChartData data)
+		{
+			data.SeriesList.RemoveAll();
+			data.Hole = m_hole;
+			foreach (ChartDataSeries s in m_series)
+			{
+				s._parent = data;
+				data.SeriesList.Add(s);
+			}
+		}
+	}
+}
