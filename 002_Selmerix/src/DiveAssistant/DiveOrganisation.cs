@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using Selmerix.DiveTables.PocketPC;
+using Selmerix.DiveAssistant.PocketPC;
 
 namespace Selmerix.DiveAssistant
 {

@@ -44,7 +44,7 @@ namespace Selmerix.DiveAssistant
 		public DiveQualification getQualification(int i)
 		{
 			EnsureLoaded(); 
-			return (DiveQualification) baseList[i];
+			return (DiveQualification) sList[i];
 		}
 
 		/// <summary>

@@ -342,7 +342,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 		public KitServiceHistory getHistory( int i )
 		{
 			this.EnsureLoaded();
-			return (KitServiceHistory)this.base_List[i];
+			return (KitServiceHistory)this.sList[i];
 		}
 
 		public KitServiceHistory getIdHistory( int id )

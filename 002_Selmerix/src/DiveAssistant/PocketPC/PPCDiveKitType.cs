@@ -4,16 +4,31 @@ using System.Data.SqlServerCe;
 
 namespace Selmerix.DiveAssistant.PocketPC
 {
-	public class PPCDiveKitType : DiveKit
+	public class PPCDiveKit : DiveKit
 	{
-        
-        public PPCDiveKitType()
+        protected int mDiverID;
+        protected PPCKitServiceHistories pServiceHistories;
+
+        public PPCDiveKit()
 		{}
 
-		public PPCDiveKitType(int KitId)
+		public PPCDiveKit(int KitId)
 		{
 			Construct(KitId);
 		}
+
+        public int DiverID
+        {
+            get { EnsureLoaded(); return mDiverID; }
+            set { isDirty = true; mDiverID = value; }
+        }
+
+        public PPCKitServiceHistories KitServiceHistories()
+        {
+            if (pServiceHistories == null)
+                pServiceHistories = new PPCKitServiceHistories(ID);
+            return pServiceHistories;
+        }
 
         protected override void CompleteConstruction()
 		{
@@ -57,15 +72,17 @@ namespace Selmerix.DiveAssistant.PocketPC
             }
         }
 
-        private void InsertDiveKit()
+        private bool InsertDiveKit()
         {
+            bool retVal = true;
             string stmt;
             SqlCeCommand command;
             SqlCeConnection logConn = PPCConnection.getLogConnection();
             try
             {
                 stmt = "INSERT INTO DiveKit_tab VALUES("
-                            + ID.ToString() + ", '"
+                            + ID.ToString() + ", "
+                            + mDiverID.ToString() + ", '"
                             + Connection.SQLFix(mType) + "', '"
                             + Connection.SQLFix(mBrand) + "', '"
                             + Connection.DateString(mServiceDate) + "', '"
@@ -82,11 +99,13 @@ namespace Selmerix.DiveAssistant.PocketPC
             }
             catch (Exception e)
             {
+                retVal = false;
                 Console.WriteLine("Error: {0}", e.ToString());
             }
+            return retVal;
         }
 
-        private void UpdateDiveKit()
+        private bool UpdateDiveKit()
         {
             string stmt = "UPDATE DiveKit_tab SET Type='" + Connection.SQLFix(mType) + "', ";
             stmt += " Brand='" + Connection.SQLFix(mBrand) + "', ";
@@ -98,6 +117,7 @@ namespace Selmerix.DiveAssistant.PocketPC
             stmt += "LastUpdate='" + Connection.DateString(LastUpdated) + "' ";
             stmt += "WHERE KitId=" + ID.ToString();
 
+            bool retVal = true;
             SqlCeCommand command;
             SqlCeConnection logConn = PPCConnection.getLogConnection();
             try
@@ -108,10 +128,33 @@ namespace Selmerix.DiveAssistant.PocketPC
             }
             catch (Exception e)
             {
+                retVal = false;
                 Console.WriteLine("Error: {0}", e.ToString());
             }
 
             logConn.Close();
+            return retVal;
+        }
+
+        public bool SaveSyncNew()
+        {
+            return InsertDiveKit();
+        }
+
+        public bool SaveSyncUpdate()
+        {
+            int count = 0;
+            SqlCeDataReader rdr = PPCConnection.RunQuery("SELECT COUNT(KitId) FROM DiveKit_tab WHERE KitId=" + ID);
+            if (rdr.Read())
+            {
+                count = rdr.GetInt32(0);
+            }
+            rdr.Close();
+
+            if (count == 0)
+                return InsertDiveKit();
+            else
+                return UpdateDiveKit();
         }
 	}
 }

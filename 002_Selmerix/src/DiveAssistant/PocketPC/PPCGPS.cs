@@ -95,7 +95,7 @@ namespace Selmerix.DiveAssistant.PocketPC
         public PPCGPSCoordinate getCoordinate(int i)
         {
             EnsureLoaded();
-            return (PPCGPSCoordinate)ListContents[i];
+            return (PPCGPSCoordinate)sList[i];
         }
 
         public PPCGPSCoordinate getIDCoordinate(int id)
@@ -105,7 +105,7 @@ namespace Selmerix.DiveAssistant.PocketPC
             PPCGPSCoordinate test = null;
             for (i = 0; i < this.Count; i++)
             {
-                test = (PPCGPSCoordinate)ListContents[i];
+                test = (PPCGPSCoordinate)sList[i];
                 if (test.ID == id)
                 {
                     return test;

@@ -1,0 +1,12 @@
+namespace Selmerix.DiveAssistant
+{
+	/// <summary>
+	/// A qualification of a diver.
+	/// </summary>
+	public class Qualification : LoadableObject
+	{
+		public Qualification()
+		{
+		}
+	}
+}
