@@ -21,19 +21,16 @@ namespace Selmerix.DiveAssistant.PocketPC
 		public string Name
 		{
 			get { EnsureLoaded(); return m_Name; }
-			set { isDirty = true; m_Name = value; }
 		}
 
 		public string Unit
 		{
 			get { EnsureLoaded(); return m_Unit; }
-			set { isDirty = true; m_Unit = value; }
 		}
 
 		public bool Deco
 		{
 			get { EnsureLoaded(); return m_Deco; }
-			set { isDirty = true; m_Deco = value; }
 		}
 
 		protected override void doLoad()
