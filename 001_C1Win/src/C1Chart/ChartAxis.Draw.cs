@@ -88,7 +88,8 @@ namespace C1.Win.C1Chart
 					g.FillRectangle(brush, placeTick(getTickRect(false, false, m_axisRect), valuePosition(val), vertical));
 				}
 			}
-			// major ticks and their annotations
+			// major ticks and their annotations (one that would overlap the last one drawn is left out)
+			RectangleF lastLabel = RectangleF.Empty;
 			if (majorVals != null)
 			{
 				for (int i = 0; i < majorVals.Length; i++)
@@ -101,7 +102,15 @@ namespace C1.Win.C1Chart
 						g.FillRectangle(brush, placeTick(getTickRect(true, false, m_axisRect), pos, vertical));
 					string s = m_annoMethod == AnnotationMethodEnum.ValueLabels ?
 						m_valueLabels.getStringValue(i) : m_anno.getAnnoFormatString(val);
-					DrawAnnoText(g, r, brush, s, placeTick(getTickRect(true, true, m_axisRect), pos, vertical));
+					Rectangle tickRect = placeTick(getTickRect(true, true, m_axisRect), pos, vertical);
+					if (m_tickLabels == TickLabelsEnum.None)
+						continue;
+					RectangleF label = MeasureAnnoText(g, s, tickRect);
+					label.Inflate(3f, 1f);
+					if (!lastLabel.IsEmpty && label.IntersectsWith(lastLabel))
+						continue;
+					DrawAnnoText(g, r, brush, s, tickRect);
+					lastLabel = label;
 				}
 			}
 			brush.Dispose();
