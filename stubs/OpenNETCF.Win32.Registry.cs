@@ -5,6 +5,7 @@ namespace OpenNETCF.Win32
 	public static class Registry
 	{
 		public static readonly RegistryKey CurrentUser = new RegistryKey(Microsoft.Win32.Registry.CurrentUser);
+		public static readonly RegistryKey LocalMachine = new RegistryKey(Microsoft.Win32.Registry.LocalMachine);
 	}
 
 	public class RegistryKey
@@ -19,6 +20,13 @@ namespace OpenNETCF.Win32
 		public RegistryKey CreateSubKey(string subkey)
 		{
 			return new RegistryKey(m_Key.CreateSubKey(subkey));
+		}
+
+		// null if the key does not exist
+		public RegistryKey OpenSubKey(string subkey)
+		{
+			Microsoft.Win32.RegistryKey key = m_Key.OpenSubKey(subkey);
+			return key == null ? null : new RegistryKey(key);
 		}
 
 		public object GetValue(string name)
