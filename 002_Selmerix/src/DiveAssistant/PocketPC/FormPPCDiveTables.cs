@@ -503,7 +503,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 				}
 
 
-				pSQL = "SELECT rowPos, colPos, depth, pressure_group, time, limit, safetyStop, none FROM NoDeco_tab WHERE tableId=" +tableId +" ORDER BY rowPos, colPos" ;
+				pSQL = "SELECT rowPos, colPos, depth, pressure_group, time, [limit], safetyStop, none FROM NoDeco_tab WHERE tableId=" +tableId +" ORDER BY rowPos, colPos" ;
 				pDataReader = PPCTableConnection.RunQuery(pSQL);
 				
 				NoDeco pNoDeco;
