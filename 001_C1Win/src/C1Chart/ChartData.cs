@@ -110,6 +110,43 @@ namespace C1.Win.C1Chart
 				if (n > 2) extremes(cpd.Y2, ylog, ref ymax, ref ymin);
 				if (n > 3) extremes(cpd.Y3, ylog, ref ymax, ref ymin);
 			}
+			if (m_group == null || ymin > ymax)
+				return;
+			if (m_group._isStacked)
+				stackedExtremes(ylog, ref ymax, ref ymin);
+			// bars and areas stand on zero
+			Chart2DTypeEnum t = m_group.ChartType;
+			if (!ylog && (t == Chart2DTypeEnum.Bar || t == Chart2DTypeEnum.Area))
+			{
+				ymin = Math.Min(ymin, 0.0);
+				ymax = Math.Max(ymax, 0.0);
+			}
+		}
+
+		// the totals each stacked series reaches, as the bar and the other plots stack them
+		private void stackedExtremes(bool ylog, ref double ymax, ref double ymin)
+		{
+			if (m_group.ChartType == Chart2DTypeEnum.Bar)
+			{
+				barPointList bl = new barPointList(this);
+				bl.stackValues();
+				for (int i = 0; i < bl.Count; i++)
+					foreach (barPointList.pSpec p in bl._xSpec(i).paSpec)
+						extreme(p.yval, ylog, ref ymax, ref ymin);
+				return;
+			}
+			DataStacker stacker = new DataStacker();
+			foreach (ChartDataSeries s in m_series)
+			{
+				if (s.PointData.Length == 0 || (s.Display != SeriesDisplayEnum.Show && s.Display != SeriesDisplayEnum.ExcludeHoles))
+					continue;
+				PointLists lists = new PointLists(m_hole, s.PointData.CopyDataOutPD());
+				lists.ZeroHolesEx = true;
+				lists.makeLists();
+				stacker.StacksPoints(lists[0], s.FitType == FitTypeEnum.Spline);
+				foreach (PointD p in stacker.PointDs)
+					extreme(p.Y, ylog, ref ymax, ref ymin);
+			}
 		}
 
 		private void extremes(double[] vals, bool log, ref double max, ref double min)
@@ -117,12 +154,15 @@ namespace C1.Win.C1Chart
 			if (vals == null)
 				return;
 			foreach (double v in vals)
-			{
-				if (IsHole(v) || (log && v <= 0.0))
-					continue;
-				if (v > max) max = v;
-				if (v < min) min = v;
-			}
+				extreme(v, log, ref max, ref min);
+		}
+
+		private void extreme(double v, bool log, ref double max, ref double min)
+		{
+			if (IsHole(v) || (log && v <= 0.0))
+				return;
+			if (v > max) max = v;
+			if (v < min) min = v;
 		}
 	}
 

@@ -237,7 +237,7 @@ namespace C1.Win.C1Chart
 												else
 												{
 													Brush br = null;
-													if (!_hloc.FillTransparent)
+													if (fillcolor != Color.Transparent)
 														br = new SolidBrush(fillcolor);
 													path.DrawFilledRect(pen, br, rb);
 													if (br != null) br.Dispose();
