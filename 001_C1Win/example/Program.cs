@@ -9,8 +9,9 @@ using C1.Win.C1Chart;
 namespace C1ChartExample
 {
 	/// <summary>
-	/// Draws the series of a CSV file (first column X, one series per further column) as a chart
-	/// of the type named on the command line and saves it as a PNG.
+	/// Draws the series of a CSV file (first column X, one series per further column, or per 2 columns
+	/// for bubble charts and 4 for hi-lo and candle charts) as a chart of the type named on the command line
+	/// (or stackedbar) and saves it as a PNG.
 	/// </summary>
 	class Program
 	{
@@ -21,7 +22,14 @@ namespace C1ChartExample
 				Console.Error.WriteLine("usage: ChartExample.exe <chart type, e.g. XYPlot> <data.csv> <chart.png>");
 				return 1;
 			}
-			Chart2DTypeEnum chartType = (Chart2DTypeEnum)Enum.Parse(typeof(Chart2DTypeEnum), args[0], true);
+			bool stacked = string.Compare(args[0], "stackedbar", true) == 0;
+			Chart2DTypeEnum chartType = stacked ? Chart2DTypeEnum.Bar : (Chart2DTypeEnum)Enum.Parse(typeof(Chart2DTypeEnum), args[0], true);
+			// columns a point takes: Y and the bubble size Y1; high Y, low Y1, open Y2, close Y3 (hi-lo shows the first two)
+			int perPoint = 1;
+			if (chartType == Chart2DTypeEnum.Bubble)
+				perPoint = 2;
+			else if (chartType == Chart2DTypeEnum.HiLo || chartType == Chart2DTypeEnum.HiLoOpenClose || chartType == Chart2DTypeEnum.Candle)
+				perPoint = 4;
 
 			// read the columns
 			string[] lines = File.ReadAllLines(args[1]);
@@ -46,12 +54,22 @@ namespace C1ChartExample
 			chart.Legend.Visible = true;
 			ChartGroup group = chart.ChartGroups[0];
 			group.ChartType = chartType;
-			for (int c = 1; c < names.Length; c++)
+			group.Stacked = stacked;
+			for (int c = 1; c + perPoint <= names.Length; c += perPoint)
 			{
 				ChartDataSeries series = group.ChartData.SeriesList.AddNewSeries();
 				series.Label = names[c];
 				series.X.CopyDataIn(x);
-				series.Y.CopyDataIn(cols[c].ToArray(typeof(double)));
+				ChartDataArray[] ys = { series.Y, series.Y1, series.Y2, series.Y3 };
+				for (int k = 0; k < perPoint; k++)
+					ys[k].CopyDataIn(cols[c + k].ToArray(typeof(double)));
+				if (chartType == Chart2DTypeEnum.Bubble)
+				{
+					series.SymbolStyle.Shape = SymbolShapeEnum.Dot;
+					series.LineStyle.Thickness = 0;
+				}
+				else if (perPoint == 4)
+					series.SymbolStyle.Size = 10;
 			}
 			Axis axisX = chart.ChartArea.Axes["X"];
 			axisX.Text = names[0];
