@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 
 namespace Selmerix.DiveAssistant.PocketPC
@@ -19,6 +20,9 @@ namespace Selmerix.DiveAssistant.PocketPC
 		public static PPCWeights WeightList;
 		public static PPCDiveKits DiveKitList;
 
+		// Forms kept once made
+		public static FormPPCWeight formWeight;
+
 		// The program's own folder, ending with a separator
 		public static string Path = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + System.IO.Path.DirectorySeparatorChar;
 
@@ -28,6 +32,12 @@ namespace Selmerix.DiveAssistant.PocketPC
 		{
 			get { return PPCRegistry.getDAValue("LastSynchronized"); }
 			set { PPCRegistry.setDAValue("LastSynchronized", value); }
+		}
+
+		// An image embedded in the program, by its resource name
+		public static Bitmap GetBitMap(string name)
+		{
+			return new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream(name));
 		}
 	}
 }
