@@ -22,6 +22,9 @@ namespace Selmerix.DiveAssistant.PocketPC
 		protected string mInsuranceEmail;
 		protected DateTime mInsuranceStart;
 		protected DateTime mInsuranceEnd;
+		protected string mDANMembership;
+		protected string mInsuranceCost;
+		protected string mInsuranceRestrictions;
 		protected DateTime mLastUpdated;
 
 		public PPCEmergency()
@@ -112,6 +115,24 @@ namespace Selmerix.DiveAssistant.PocketPC
 			set { isDirty = true; mInsuranceEnd = value; }
 		}
 
+		public string DANMembership
+		{
+			get { EnsureLoaded(); return mDANMembership; }
+			set { isDirty = true; mDANMembership = value; }
+		}
+
+		public string InsuranceCost
+		{
+			get { EnsureLoaded(); return mInsuranceCost; }
+			set { isDirty = true; mInsuranceCost = value; }
+		}
+
+		public string InsuranceRestrictions
+		{
+			get { EnsureLoaded(); return mInsuranceRestrictions; }
+			set { isDirty = true; mInsuranceRestrictions = value; }
+		}
+
 		public DateTime LastUpdated
 		{
 			get { EnsureLoaded(); return mLastUpdated; }
@@ -138,7 +159,10 @@ namespace Selmerix.DiveAssistant.PocketPC
 					Connection.SQLFix(mInsuranceAddress) + "', '" +
 					Connection.SQLFix(mInsuranceEmail) + "', '" +
 					Connection.DateString(mInsuranceStart) + "', '" +
-					Connection.DateString(mInsuranceEnd) + "', '', '', '', '" +
+					Connection.DateString(mInsuranceEnd) + "', '" +
+					Connection.SQLFix(mDANMembership) + "', '" +
+					Connection.SQLFix(mInsuranceCost) + "', '" +
+					Connection.SQLFix(mInsuranceRestrictions) + "', '" +
 					Connection.DateString(mLastUpdated) + "')");
 			}
 			catch (Exception e)
@@ -167,6 +191,9 @@ namespace Selmerix.DiveAssistant.PocketPC
 					"', InsuranceEmail='" + Connection.SQLFix(mInsuranceEmail) +
 					"', InsuranceStart='" + Connection.DateString(mInsuranceStart) +
 					"', InsuranceEnd='" + Connection.DateString(mInsuranceEnd) +
+					"', DANMembership='" + Connection.SQLFix(mDANMembership) +
+					"', InsuranceCost='" + Connection.SQLFix(mInsuranceCost) +
+					"', InsuranceRestrictions='" + Connection.SQLFix(mInsuranceRestrictions) +
 					"', LastUpdated='" + Connection.DateString(mLastUpdated) +
 					"' WHERE DiverId=" + mDiverId);
 			}

@@ -111,7 +111,7 @@ namespace Selmerix.DiveAssistant.PocketPC
                 }
                 else
                 {
-                    if (strDesktopSatus == "true")
+                    if (strDesktopSatus.ToLower() == "true")
                     {
                         return true;
                     }
@@ -144,7 +144,7 @@ namespace Selmerix.DiveAssistant.PocketPC
                 XmlDocument xDoc = new XmlDocument();
                 xDoc.XmlResolver = null;
 
-                xDoc.Load(Program.Path + "sync\\desktop.xml");
+                xDoc.Load(Path.Combine(Program.Path, "sync", "desktop.xml"));
 
                 // Get root node of xml
                 XmlNode xn = xDoc["divelog"];
@@ -225,7 +225,7 @@ namespace Selmerix.DiveAssistant.PocketPC
                         break;
 
                     case "DecoStop":
-                        strDelete = "DELETE FROM DecoStop_tab WHERE Id=" + id;
+                        strDelete = "DELETE FROM DecoStops_tab WHERE Id=" + id;
                         PPCConnection.RunStatement(strDelete);
 
                         results.AddResult(true, id, "DecoStopID: " + id, "DecoStop", "Delete", "Download");
@@ -510,11 +510,11 @@ namespace Selmerix.DiveAssistant.PocketPC
                 xn = xmlNodeEmergency["insurance_end"];
                 pEmergency.InsuranceEnd = DateTime.Parse(xn.InnerText);
                 xn = xmlNodeEmergency["dan_membership"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.DANMembership = xn.InnerText;
                 xn = xmlNodeEmergency["insurance_cost"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.InsuranceCost = xn.InnerText;
                 xn = xmlNodeEmergency["insurance_restrictions"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.InsuranceRestrictions = xn.InnerText;
                 xn = xmlNodeEmergency["lastupdated"];
                 pEmergency.LastUpdated = DateTime.Parse(xn.InnerText);
 
@@ -567,11 +567,11 @@ namespace Selmerix.DiveAssistant.PocketPC
                 xn = xmlNodeEmergency["insurance_end"];
                 pEmergency.InsuranceEnd = DateTime.Parse(xn.InnerText);
                 xn = xmlNodeEmergency["dan_membership"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.DANMembership = xn.InnerText;
                 xn = xmlNodeEmergency["insurance_cost"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.InsuranceCost = xn.InnerText;
                 xn = xmlNodeEmergency["insurance_restrictions"];
-                pEmergency.InsuranceContact = xn.InnerText;
+                pEmergency.InsuranceRestrictions = xn.InnerText;
                 xn = xmlNodeEmergency["lastupdated"];
                 pEmergency.LastUpdated = DateTime.Parse(xn.InnerText);
 
@@ -1014,7 +1014,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
                 XmlNode xn = xmlNodeQual["qualificationId"];
                 q.ID = int.Parse(xn.InnerText);
-                xn = xmlNodeQual["diverid"];
+                xn = xmlNodeQual["diverId"];
                 q.DiverId = int.Parse(xn.InnerText);
                 xn = xmlNodeQual["organisation"];
                 q.Organisation = xn.InnerText;
@@ -1057,7 +1057,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
                 XmlNode xn = xmlNodeQual["qualificationId"];
                 q.ID = int.Parse(xn.InnerText);
-                xn = xmlNodeQual["diverid"];
+                xn = xmlNodeQual["diverId"];
                 q.DiverId = int.Parse(xn.InnerText);
                 xn = xmlNodeQual["organisation"];
                 q.Organisation = xn.InnerText;
@@ -2045,7 +2045,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
             try
             {
-                XmlTextWriter xw = new XmlTextWriter(Program.Path + "sync\\pocketpc.xml", Encoding.UTF8);
+                XmlTextWriter xw = new XmlTextWriter(Path.Combine(Program.Path, "sync", "pocketpc.xml"), Encoding.UTF8);
 
                 document.Save(xw);
 
