@@ -1894,7 +1894,7 @@ namespace C1.Win.C1Chart
 		public override void AutoPosition(Graphics g, Rectangle r)
 		{
 			_area.m_axisCache = null; // recalc, since axis positions may have changed
-            m_isShowing = (getDataExtreme(true) != double.MinValue);
+            m_isShowing = !double.IsNaN(getDataExtreme(true));
 			if (!m_isShowing) 
 			{
 				m_location = r.Location;

@@ -117,7 +117,7 @@ namespace C1.Win.C1Chart
 	/// <summary>
 	/// Define a Index of Pie
 	/// </summary>
-	internal class IndexedPie
+	internal partial class IndexedPie
 	{
 		internal float start, sweep;
 		internal Rectangle rect;
