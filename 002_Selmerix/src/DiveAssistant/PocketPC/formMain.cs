@@ -913,6 +913,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 			/* step 3: send pocket pc dives and wait for a returned file from the desktop*/
 			App.SetSync(true);
+			pSync.ResetResults();
 			progressBarSync.Value = 1;
 			panelSync.Show();
 			panelSync.Refresh();
@@ -983,16 +984,25 @@ namespace Selmerix.DiveAssistant.PocketPC
 					labelSyncDescription.Text = "Processing desktop data";
 					this.Refresh();
 					timerSync.Enabled = false;
-					pSync.ProcessDesktopData();
+					bool processed = pSync.ProcessDesktopData();
 					pSync.SetDesktopStatus(0);
 					pSync.SetPocketPCStatus(0);
-					pSync.UpdateLastSynced();
-					labelSyncDescription.Text = "Synchronization complete";
 					this.buttonSyncCancel.Text = "Close";
 					progressBarSync.Value = 5;
 					this.ReloadMaxIds();
 					DiverList = new PPCDivers(-1);
 					LoadDiverData(DiverList.getCurrentDiver());
+					if (!processed)
+					{
+						labelSyncDescription.Text = "Synchronization failed/cancelled";
+						break;
+					}
+					pSync.UpdateLastSynced();
+					pSync.ClearDelete();
+					labelSyncDescription.Text = "Synchronization complete";
+					FormPPCSyncResults fResults = new FormPPCSyncResults();
+					fResults.InitForm(this, pSync.Results);
+					fResults.ShowDialog();
 					break;
 			}
 		}
