@@ -131,6 +131,11 @@ namespace C1.Win.C1Chart
 				replaceStyle(m_chartStyle);
 				foreach (baseChartStyle s in m_elementStyles)
 					replaceStyle(s);
+				foreach (baseChartRect e in new baseChartRect[] { _chartarea.AxisX, _chartarea.AxisY, _chartarea.AxisY2, _chartarea.PlotArea })
+					replaceStyle(e.m_ChartStyle);
+				replaceStyle(m_labels._defaultLabelStyle);
+				foreach (Label l in m_labels.LabelsCollection)
+					replaceStyle(l._style);
 				Invalidate();
 			}
 		}
@@ -140,6 +145,32 @@ namespace C1.Win.C1Chart
 			string name = s.getStyleName();
 			if (m_styleContext.HasStyle(name))
 				s.replaceStyle(m_styleContext.GetStyle(name));
+		}
+
+		/// <summary>
+		/// The chart's layout as XML: titles, legend, area, axes, the groups with their data, styles and labels.
+		/// </summary>
+		public string SaveChartToString()
+		{
+			return new Chart2DPropBag(this).Save();
+		}
+
+		/// <summary>
+		/// Sets the chart's layout from XML written by SaveChartToString.
+		/// </summary>
+		public void LoadChartFromString(string xml)
+		{
+			new Chart2DPropBag(this).Load(xml);
+		}
+
+		public void SaveChartToFile(string fileName)
+		{
+			System.IO.File.WriteAllText(fileName, SaveChartToString());
+		}
+
+		public void LoadChartFromFile(string fileName)
+		{
+			LoadChartFromString(System.IO.File.ReadAllText(fileName));
 		}
 
 		internal C1.Util.Styles.Style AddStyle(string name, baseChartStyle parent)

@@ -74,6 +74,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Pie Chart.
     /// </summary>
+	[TypeConverter(typeof(Pie.TypeConverter))]
 	public class Pie : C1SpecialData
 	{
 		internal int m_start = 0;
@@ -140,6 +141,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Bar Chart.
     /// </summary>
+	[TypeConverter(typeof(Bar.TypeConverter))]
 	public class Bar : C1SpecialData
 	{
 		internal int m_width = 50;
@@ -205,6 +207,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Candle or HiLo Open Close Chart.
     /// </summary>
+	[TypeConverter(typeof(HiLoData.TypeConverter))]
 	public class HiLoData : C1SpecialData
 	{
 		private bool m_showOpen = true;
@@ -292,6 +295,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Bubble Chart.
     /// </summary>
+	[TypeConverter(typeof(Bubble.TypeConverter))]
 	public class Bubble : C1SpecialData
 	{
 		private BubbleMethodEnum m_encode = BubbleMethodEnum.Diameter;
@@ -543,6 +547,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Polar Chart.
     /// </summary>
+	[TypeConverter(typeof(Polar.TypeConverter))]
 	public class Polar : Circular
 	{
         /// <summary>
@@ -594,6 +599,7 @@ namespace C1.Win.C1Chart
     /// <summary>
     /// The C1SpecialData for a Radar Chart.
     /// </summary>
+	[TypeConverter(typeof(Radar.TypeConverter))]
 	public class Radar : Circular
 	{
         /// <summary>

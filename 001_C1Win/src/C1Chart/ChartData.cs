@@ -1,5 +1,9 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
+using System.Globalization;
+using System.Xml.Serialization;
+using C1.Win.C1ChartBase;
 
 namespace C1.Win.C1Chart
 {
@@ -182,18 +186,118 @@ namespace C1.Win.C1Chart
 		{
 			m_hole = data.Hole;
 			foreach (ChartDataSeries s in data.SeriesList)
-				m_series.Add(s);
+				m_series.Add(new ChartDataSeriesSerializer(s));
+		}
+
+		[XmlAttribute]
+		public double Hole
+		{
+			get { return m_hole; }
+			set { m_hole = value; }
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[CollectionElementType(typeof(ChartDataSeriesSerializer))]
+		public ArrayList SeriesList
+		{
+			get { return m_series; }
 		}
 
 		public void SetChartData(ChartData data)
 		{
 			data.SeriesList.RemoveAll();
 			data.Hole = m_hole;
-			foreach (ChartDataSeries s in m_series)
+			foreach (ChartDataSeriesSerializer ss in m_series)
 			{
+				ChartDataSeries s = ss.Series;
+				// a saved series keeps its own colors and symbol
+				s.LineStyle.m_colorModified = true;
+				s.SymbolStyle.m_colorModified = true;
+				s.SymbolStyle.m_shapeModified = true;
 				s._parent = data;
 				data.SeriesList.Add(s);
 			}
+		}
+	}
+
+	/// <summary>
+	/// One series through serialization: its settings, and each data array as "type:value;value;...".
+	/// </summary>
+	internal class ChartDataSeriesSerializer
+	{
+		private ChartDataSeries m_series;
+
+		public ChartDataSeriesSerializer()
+		{
+			m_series = new ChartDataSeries();
+		}
+
+		public ChartDataSeriesSerializer(ChartDataSeries s)
+		{
+			m_series = s;
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public ChartDataSeries Series
+		{
+			get { return m_series; }
+		}
+
+		[DefaultValue("")]
+		public string X
+		{
+			get { return getData(m_series.X); }
+			set { setData(m_series.X, value); }
+		}
+
+		[DefaultValue("")]
+		public string Y
+		{
+			get { return getData(m_series.Y); }
+			set { setData(m_series.Y, value); }
+		}
+
+		[DefaultValue("")]
+		public string Y1
+		{
+			get { return getData(m_series.Y1); }
+			set { setData(m_series.Y1, value); }
+		}
+
+		[DefaultValue("")]
+		public string Y2
+		{
+			get { return getData(m_series.Y2); }
+			set { setData(m_series.Y2, value); }
+		}
+
+		[DefaultValue("")]
+		public string Y3
+		{
+			get { return getData(m_series.Y3); }
+			set { setData(m_series.Y3, value); }
+		}
+
+		private string getData(ChartDataArray a)
+		{
+			double[] vals = m_series.m_cpdata._getIndexedArray(a.m_arrayIndex);
+			if (vals == null || vals.Length == 0)
+				return "";
+			string[] s = new string[vals.Length];
+			for (int i = 0; i < vals.Length; i++)
+				s[i] = vals[i].ToString("R", CultureInfo.InvariantCulture);
+			return a.DataType.FullName + ":" + string.Join(";", s);
+		}
+
+		private void setData(ChartDataArray a, string str)
+		{
+			int colon = str.IndexOf(':');
+			string[] s = str.Substring(colon + 1).Split(';');
+			double[] vals = new double[s.Length];
+			for (int i = 0; i < s.Length; i++)
+				vals[i] = double.Parse(s[i], CultureInfo.InvariantCulture);
+			m_series.m_cpdata._setIndexedArray(a.m_arrayIndex, vals);
+			m_series.m_cpdata._setIndexedDataType(a.m_arrayIndex, Type.GetType(str.Substring(0, colon)));
 		}
 	}
 }

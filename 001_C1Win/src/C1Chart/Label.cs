@@ -11,6 +11,7 @@ namespace C1.Win.C1Chart
 	/// <summary>
 	/// Computed reference surrounding attachment coordinates.
 	/// </summary>
+	[TypeConverter(typeof(AttachMethodData.TypeConverter))]
 	public class AttachMethodData 
 	{
 		internal void NotifyChanges()
@@ -848,6 +849,7 @@ namespace C1.Win.C1Chart
 
 		internal void fromOther(LabelsCollection labs)
 		{
+			InnerList.Clear();
 			foreach(Label lab in labs)
 			{
 				ChartLabel cl = lab._label.createNewChartLabel(m_labels._chart, m_labels._defaultLabelStyle);

@@ -67,9 +67,9 @@ namespace C1.Win.C1Chart
 		#region internal
 		internal string buildBorder( object val )
 		{
-			Border bval = null;
-			if (val is Border)
-				bval = (Border)val;
+			C1.Util.Styles.Borders.Border bval = null;
+			if (val is C1.Util.Styles.Borders.Border)
+				bval = (C1.Util.Styles.Borders.Border)val;
 			string s = string.Empty;
 			if (bval != null)
 			{

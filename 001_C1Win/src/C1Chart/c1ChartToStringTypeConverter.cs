@@ -25,7 +25,8 @@ namespace C1.Win.C1Chart
 			if (destinationType != typeof(string) || value == null)
 				return base.ConvertTo(context, culture, value, destinationType);
 			StringBuilder sb = new StringBuilder();
-			foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(value))
+			// by name, so that a mode (Degrees) is set before the value it reads (Start)
+			foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(value).Sort())
 			{
 				if (pd.IsReadOnly || !C1.Win.C1ChartBase.CFTools.IsSimpleType(pd.PropertyType))
 					continue;

@@ -42,6 +42,7 @@ namespace C1.Win.C1ChartBase
 		internal void replaceStyle(Style style)
 		{
 			m_style = style;
+			m_border.refreshBorderInternals();
 			OnStyleChanged("Style", null, style);
 		}
 

@@ -210,7 +210,7 @@ namespace C1.Win.C1ChartBase
 				return;
 
 			Border bs = this.border;
-			AnyBorder.Create(bs.BorderStyle, bs.Color, bs.Thickness);
+			bs = AnyBorder.Create(bs.BorderStyle, bs.Color, bs.Thickness);
 			this.border = bs;
 		}
 
