@@ -102,11 +102,13 @@ namespace C1.Win.C1Chart
 		public ChartGridStyle GridMajor
 		{
 			get { return _axis.GridMajor; }
+			set { _axis.GridMajor = value; }
 		}
 
 		public ChartGridStyle GridMinor
 		{
 			get { return _axis.GridMinor; }
+			set { _axis.GridMinor = value; }
 		}
 
 		[DefaultValue(AnnotationMethodEnum.Values)]

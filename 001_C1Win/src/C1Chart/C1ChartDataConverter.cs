@@ -204,7 +204,7 @@ namespace C1.Win.C1Chart
 					if (except) throw new C1ChartDataConverterException("Largest DateTime value exceeded", d);
 					dtVal = DateTime.MaxValue;
 				}
-                else if (d < CFDateTime.ToOADate(DateTime.MinValue))
+                else if (d <= -657435.0) // the first OA date is in year 100 (DateTime.MinValue.ToOADate() is 0)
 				{
 					if (except) throw new C1ChartDataConverterException("Smallest DateTime value exceeded", d);
 					dtVal = DateTime.MinValue;

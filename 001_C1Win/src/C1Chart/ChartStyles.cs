@@ -119,6 +119,10 @@ namespace C1.Win.C1Chart
 		internal double m_spacing = 0.0;
 		private Color m_color = Color.LightGray;
 
+		internal ChartGridStyle()
+		{
+		}
+
 		public ChartGridStyle(iNotifyChanges notify)
 		{
 			m_notify = notify;
