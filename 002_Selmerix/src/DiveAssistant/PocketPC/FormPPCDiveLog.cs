@@ -3,7 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Selmerix.DiveAssistant.Shared;
+using Selmerix.DiveAssistant;
 
 namespace Selmerix.DiveAssistant.PocketPC
 {
@@ -563,7 +563,7 @@ namespace Selmerix.DiveAssistant.PocketPC
                 // now create a new PPCDive object
                 PPCDive ppcDive = new PPCDive(-1, Program.DiverList.getCurrentDiver());
                 ppcDive.ProvideNewID(Dives.getNextId());
-                ppcDive.DiveNo = Dives.getNextId();
+                ppcDive.DiveNo = Program.DiveList.MaxDiveNo + 1;
                 ppcDive.Unit = pDiver.Unit;
                 ppcDive.DiveProfile = "";
 

@@ -21,7 +21,16 @@ namespace Selmerix.DiveAssistant.PocketPC
 		public static PPCDiveKits DiveKitList;
 
 		// Forms kept once made
+		public static FormPPCDive formDive;
+		public static FormPPCDiveSites formDiveSites;
+		public static FormPPCLocations formLocations;
+		public static FormPPCBuddies formBuddies;
+		public static FormPPCOperators formOperators;
 		public static FormPPCWeight formWeight;
+		public static FormPPCGPS formGPS;
+		public static FormPPCDivePlan formPlan;
+		public static FormPPCProfile formProfile;
+		public static FormPPCStatistics formStatistics;
 
 		// The program's own folder, ending with a separator
 		public static string Path = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + System.IO.Path.DirectorySeparatorChar;

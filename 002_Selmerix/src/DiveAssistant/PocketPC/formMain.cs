@@ -9,6 +9,7 @@ using Microsoft.WindowsCE.Forms;
 using System.Data.SqlServerCe;
 
 using Selmerix.Components;
+using static Selmerix.DiveAssistant.PocketPC.Program;
 
 #endregion
 
@@ -24,28 +25,14 @@ namespace Selmerix.DiveAssistant.PocketPC
 		private Selmerix.Components.ImageButton imageButtonKit;
 		private Selmerix.Components.ImageButton imageButtonTable;
 		private System.Windows.Forms.MenuItem menuItemAbout;
-		public static formAbout fAbout = null;
-		public static formSettings fSettings = null;
+		public static FormAbout fAbout = null;
+		public static FormSettings fSettings = null;
 		public static formPPCDivers fDivers = null;
-		public static formPPCDiveLog fLog = null;
+		public static FormPPCDiveLog fLog = null;
 		public static formPPCDiveKits fKits = null;
-		public static formPPCDiveKit fKit = null;
-		public static formPPCBuddies fBuddies = null;
-		public static formPPCLocations fLocations = null;
-		public static formPPCQualification fQualification = null;
+		public static FormPPCDiveKit fKit = null;
+		public static FormPPCQualification fQualification = null;
 		public static formPPCDiver fDiver = null;
-		public static formPPCStatistics pStats = null;
-		public static formPPCDive fDive = null;
-		public static formPPCDivePlan fPlan = null;
-		public static formProfile fProfile = null;
-		public static PPCDivers DiverList;
-        public static DiveOrganisations DiveOrganisationList;
-		public static PPCLocations LocationList;
-		public static PPCBuddies BuddyList;
-		public static PPCDiveKits DiveKitList;
-		public static PPCDives DiveList;
-        public static DiveTables Tables;
-        public static DiveKitTypes KitTypes;
 		private System.Windows.Forms.MenuItem menuItemDivers;
 		private System.Windows.Forms.MenuItem menuItemSync;
 		private System.Windows.Forms.ContextMenu contextMenu2;
@@ -122,25 +109,24 @@ namespace Selmerix.DiveAssistant.PocketPC
 			DiveKitTypes.LoadMaxId();
 
 			Tables.Load();
-			PPCDiveProfile.LoadMaxId();
 
 			imageButtonDiveLog = new Selmerix.Components.ImageButton();
 			imageButtonKit = new Selmerix.Components.ImageButton();
 			imageButtonTable = new Selmerix.Components.ImageButton();
 
-			imageButtonDiveLog.Image = new Bitmap(App.Path+"Images\\divelogfolder.gif");
+			imageButtonDiveLog.Image = new Bitmap(System.IO.Path.Combine(App.Path, "Images/divelogfolder.gif"));
 			imageButtonDiveLog.Location = new System.Drawing.Point(5,8);
 			imageButtonDiveLog.Size = new System.Drawing.Size(70, 42);
 			imageButtonDiveLog.Click += new System.EventHandler(imageButtonDiveLog_Click);
 			this.Controls.Add(imageButtonDiveLog);
 
-			imageButtonKit.Image = new Bitmap(App.Path+"Images\\divekitfolder.gif");
+			imageButtonKit.Image = new Bitmap(System.IO.Path.Combine(App.Path, "Images/divekitfolder.gif"));
 			imageButtonKit.Location = new System.Drawing.Point(77,8);
 			imageButtonKit.Size = new System.Drawing.Size(70, 42);
 			imageButtonKit.Click += new System.EventHandler(imageButtonKit_Click);
 			this.Controls.Add(imageButtonKit);
 
-			imageButtonTable.Image = new Bitmap(App.Path+"Images\\divetablesfolder.gif");
+			imageButtonTable.Image = new Bitmap(System.IO.Path.Combine(App.Path, "Images/divetablesfolder.gif"));
 			imageButtonTable.Location = new System.Drawing.Point(152,8);
 			imageButtonTable.Size = new System.Drawing.Size(80, 42);
 			imageButtonTable.Click += new System.EventHandler(imageButtonTable_Click);
@@ -490,6 +476,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		}
 
+		[STAThread]
 		static void Main() 
 		{
 			PPCConnection.SetupDatabase();
@@ -697,13 +684,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			if (fLog == null)
 			{
-				formPPCDiveLog f  = new formPPCDiveLog(this);
+				FormPPCDiveLog f  = new FormPPCDiveLog(this);
 				formMain.fLog = f;
 				f.ShowDialog();
 			}
 			else
 			{
-				formPPCDiveLog f = formMain.fLog;
+				FormPPCDiveLog f = formMain.fLog;
 				f.ShowDialog();
 				f.Hide();
 			}
@@ -793,13 +780,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			if (fAbout == null)
 			{
-				formAbout f = new formAbout(this);
+				FormAbout f = new FormAbout(this);
 				formMain.fAbout = f;
 				f.ShowDialog();
 			}
 			else
 			{
-				formAbout f = formMain.fAbout;
+				FormAbout f = formMain.fAbout;
 				f.ShowDialog();
 				f.Hide();
 			}
@@ -852,7 +839,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void menuItemTableImport_Click(object sender, System.EventArgs e)
 		{
-			if (!App.registration.isRegistered())
+			if (!Registration.IsRegistered())
 			{
 				MessageBox.Show("This is an unregistered version of Dive Tables. To import other dive tables please register the application.","Unregistered");
 			}
@@ -1071,7 +1058,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 				currentItem = (ListViewItem)listViewTables.Items[index];
 				int tableId = int.Parse(currentItem.Text);
 				DiveTable temp = Tables.getIdTable(tableId);
-				formPPCDiveTables f = new formPPCDiveTables(temp,this);
+				FormPPCDiveTables f = new FormPPCDiveTables(temp,this);
 				panelDiveTablePopup.Hide();
 				f.Show();
 			}
@@ -1090,13 +1077,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			if (fSettings == null)
 			{
-				formSettings f = new formSettings(this);
+				FormSettings f = new FormSettings(this);
 				formMain.fSettings = f;
 				f.ShowDialog();
 			}
 			else
 			{
-				formSettings f = formMain.fSettings;
+				FormSettings f = formMain.fSettings;
 				f.ShowDialog();
 				f.Hide();
 			}

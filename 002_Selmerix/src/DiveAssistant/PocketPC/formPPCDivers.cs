@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Selmerix.DiveAssistant.Common;
+using Selmerix.DiveAssistant;
 
 namespace Selmerix.DiveAssistant.PocketPC {
 	/// <summary>
@@ -233,9 +233,9 @@ namespace Selmerix.DiveAssistant.PocketPC {
 				d.Hide();
 			}
 
-			formMain.DiverList.addDiver(diver);
+			Program.DiverList.addDiver(diver);
 
-			if (formMain.DiverList.Count == 1) 
+			if (Program.DiverList.Count == 1) 
 				this.SetAsCurrent(diver.ID);
 			else 
 				this.LoadDiversList();
@@ -249,12 +249,12 @@ namespace Selmerix.DiveAssistant.PocketPC {
 			if (listViewDivers.SelectedIndices.Count>0) {
 				int iIndex = listViewDivers.SelectedIndices[0];
 				int iIdDiver = int.Parse(listViewDivers.Items[iIndex].Text);
-				formMain.DiverList.deleteDiver(iIdDiver);
-				if (formMain.DiverList.getCurrentDiver() == iIdDiver) {
-					if (formMain.DiverList.Count > 0) {
-						SetAsCurrent(formMain.DiverList.getDiver(0).ID);
+				Program.DiverList.deleteDiver(iIdDiver);
+				if (Program.DiverList.getCurrentDiver() == iIdDiver) {
+					if (Program.DiverList.Count > 0) {
+						SetAsCurrent(Program.DiverList.getDiver(0).ID);
 					} else {
-						formMain.DiverList.setCurrentDiver(-1);
+						Program.DiverList.setCurrentDiver(-1);
 						listViewDivers.Items.Remove(listViewDivers.Items[iIndex]);
 					}
 				} else {
@@ -265,7 +265,7 @@ namespace Selmerix.DiveAssistant.PocketPC {
 
 		private void formPPCDivers_Load(object sender, System.EventArgs e)
 		{
-			currentDiver = formMain.DiverList.getCurrentDiver();
+			currentDiver = Program.DiverList.getCurrentDiver();
 			LoadDiversList();
 
 			listViewDivers.Activation = ItemActivation.OneClick;
@@ -275,12 +275,12 @@ namespace Selmerix.DiveAssistant.PocketPC {
 		}
 		private void LoadDiversList() {
 			listViewDivers.Items.Clear();
-			for (int i=0;i<formMain.DiverList.Count;i++) {
+			for (int i=0;i<Program.DiverList.Count;i++) {
 				PPCDiver diver;
 				ListViewItem lItem;
-				diver = formMain.DiverList.getDiver(i);
+				diver = Program.DiverList.getDiver(i);
 				lItem = new ListViewItem(diver.ID.ToString());
-				if (formMain.DiverList.getCurrentDiver() == diver.ID) {
+				if (Program.DiverList.getCurrentDiver() == diver.ID) {
 					lItem.ImageIndex = 0;
 				} else {
 					lItem.ImageIndex = 1;
@@ -311,7 +311,6 @@ namespace Selmerix.DiveAssistant.PocketPC {
 
 		private void listViewDivers_EnabledChanged(object sender, System.EventArgs e)
 		{
-			MessageBox.Show("enabled changed");
 		}
 
 		private void listViewDivers_ItemActivate(object sender, System.EventArgs e)
@@ -348,7 +347,7 @@ namespace Selmerix.DiveAssistant.PocketPC {
 					ListViewItem lItem = listViewDivers.Items[iIndex];
 					int iIdDiver = int.Parse(lItem.Text);
 
-					PPCDiver diver = (PPCDiver) formMain.DiverList.getIdDiver(iIdDiver);
+					PPCDiver diver = (PPCDiver) Program.DiverList.getIdDiver(iIdDiver);
 					if (formMain.fDiver == null) {
 						d = new formPPCDiver();
 						formMain.fDiver = d;
@@ -380,13 +379,13 @@ namespace Selmerix.DiveAssistant.PocketPC {
 			}
 		}
 		private void SetAsCurrent(int diverId) {
-			formMain.DiverList.setCurrentDiver(diverId);
+			Program.DiverList.setCurrentDiver(diverId);
 			LoadDiversList();
 		}
 
 		private void formPPCDivers_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (currentDiver==formMain.DiverList.getCurrentDiver()) bSameDiver=true;
+			if (currentDiver==Program.DiverList.getCurrentDiver()) bSameDiver=true;
 			else bSameDiver=false;
 			Cursor.Current = Cursors.WaitCursor;
 			pForm.Show();
