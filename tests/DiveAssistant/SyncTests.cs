@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
+using OpenNETCF.Win32;
 using Selmerix.DiveAssistant.PocketPC;
 using Xunit;
 
@@ -125,6 +129,39 @@ namespace Tests.DiveAssistant
 			PPCDives dives = new PPCDives(diver.ID);
 			Assert.Equal(1, dives.Count);
 			Assert.Equal("Thistlegorm wreck", dives.getDive(0).Site);
+		}
+
+		[Fact]
+		public void SyncWithoutConnectionSaysSo()
+		{
+			RegistryKey key = Registry.LocalMachine.CreateSubKey("System\\State\\Connections\\Desktop");
+			key.SetValue("Count", 0);
+			key.Close();
+			pSync.SetDesktopRunning(true);
+			pSync.SetPocketPCStatus(0);
+			formMain form = new formMain();
+
+			// close the message box once it shows, keeping its text (Mono's MessageBoxForm)
+			string said = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					if (f.Text == "Not Connected")
+					{
+						said = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+						f.Close();
+					}
+				}
+			};
+			timer.Start();
+			typeof(formMain).GetMethod("menuItemSync_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+			timer.Stop();
+			form.Dispose();
+			Assert.StartsWith("The Pocket PC is not connected to the PC.", said);
+			Assert.Equal("0", PPCRegistry.getDAValue("PocketPC Status"));
 		}
 	}
 }
