@@ -1250,6 +1250,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void vScrollBarDecoStops_ValueChanged(object sender, EventArgs e)
 		{
+			if (vScrollBarDecoStops.Value < 0 || vScrollBarDecoStops.Value >= pDive.Stops().Count) return;
 			PPCDecoStop ds = (PPCDecoStop)pDive.Stops().getDecoStop(vScrollBarDecoStops.Value);
 			labelDecoDepth.Text = ds.Depth.ToString();
 			labelDecoTime.Text = ds.Time.ToString();
@@ -1257,6 +1258,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void vScrollBarGasMixes_ValueChanged(object sender, EventArgs e)
 		{
+			if (vScrollBarGasMixes.Value < 0 || vScrollBarGasMixes.Value >= pDive.Tanks().Count) return;
 			PPCTank t = (PPCTank)pDive.Tanks().getTank(vScrollBarGasMixes.Value);
 			textBoxTankSize.Text = t.Size;
 			textBoxTankStart.Text = t.PressureStart;

@@ -139,6 +139,8 @@ namespace Selmerix.DiveAssistant.PocketPC
 			BuddyList = new PPCBuddies(currentDiver);
 			DiveKitList = new PPCDiveKits(currentDiver);
 			DiveList  = new PPCDives(currentDiver);
+			OperatorList = new PPCOperators(currentDiver);
+			WeightList = new PPCWeights(currentDiver);
 		}
 		/// <summary>
 		/// Clean up any resources being used.
