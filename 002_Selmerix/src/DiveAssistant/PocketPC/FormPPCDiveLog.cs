@@ -550,7 +550,7 @@ namespace Selmerix.DiveAssistant.PocketPC
             // dive limit code
             if (!Registration.IsRegistered())
             {
-                if (Program.DiveList.Count > userMaxDives)
+                if (Program.DiveList.Count >= userMaxDives)
                 {
                     MessageBox.Show("Please register the application. The unregistered version of the Dive Assistant is limited to " +
                                                 userMaxDives + " dive entries.");
