@@ -1,0 +1,190 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Selmerix.DiveAssistant.PocketPC;
+using Xunit;
+
+namespace Tests.DiveAssistant
+{
+	// The home screen and the first commit's screens, driven through their own menus, fields and buttons;
+	// formMain fills Program's lists from a fresh log database, as the program does at its start.
+	public class ShellTests : IDisposable
+	{
+		PPCDiver diver;
+		formMain home;
+
+		public ShellTests()
+		{
+			PPCConnection.getLogConnection().Close();
+			File.Delete(Program.Path + "DiveLog.sdf");
+			PPCConnection.SetupDatabase();
+			PPCDivers.LoadMaxId();
+			Dives.LoadMaxId();
+			diver = new PPCDiver(-1);
+			diver.ProvideNewID(PPCDivers.getNextId());
+			diver.DiverName = "Sylvia";
+			diver.Unit = "imperial";
+			diver.AlertDays = "15";
+			diver.Save();
+			new PPCDivers(-1).setCurrentDiver(diver.ID);
+			Settings.DiveLogShow = "full";
+			Program.formDive = null;
+			Program.formDiveSites = null;
+		}
+
+		void Start()
+		{
+			home = new formMain();
+		}
+
+		public void Dispose()
+		{
+			if (home != null)
+				home.Dispose();
+		}
+
+		static Control Find(Form form, string name)
+		{
+			return form.Controls.Find(name, true)[0];
+		}
+
+		static object Field(object form, string name)
+		{
+			return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		// Fills the named fields (name, text, ...) and presses the button named last
+		static void Enter(Form form, params string[] fields)
+		{
+			for (int i = 0; i + 1 < fields.Length; i += 2)
+				Find(form, fields[i]).Text = fields[i + 1];
+			((Button)Find(form, fields[fields.Length - 1])).PerformClick();
+		}
+
+		// Closes the next form shown besides the given one (a modal dialog or message box); returns what it said
+		static Func<string> CloseNextShown(Form besides)
+		{
+			string said = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					if (f.Visible && f != besides)
+					{
+						timer.Stop();
+						FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+						said = text == null ? f.Text : (string)text.GetValue(f);
+						f.Close();
+					}
+				}
+			};
+			timer.Start();
+			return delegate { return said; };
+		}
+
+		void SaveDives(params int[] numbers)
+		{
+			foreach (int no in numbers)
+			{
+				PPCDive dive = new PPCDive(-1, diver.ID);
+				dive.ProvideNewID(Dives.getNextId());
+				dive.DiveNo = no;
+				dive.Save();
+			}
+		}
+
+		[Fact]
+		public void NewDiveGetsTheNextDiveNumber()
+		{
+			SaveDives(1, 5);
+			Start();
+			FormPPCDiveLog log = new FormPPCDiveLog(home);
+			log.Show();
+			CloseNextShown(log);
+			log.Menu.MenuItems[0].PerformClick();
+
+
+			Assert.Equal(3, Program.DiveList.Count);
+			Assert.Equal(6, new PPCDives(diver.ID).MaxDiveNo);
+			Assert.Equal("3", Find(log, "labelTotalDives").Text);
+			log.Close();
+		}
+
+		[Fact]
+		public void UnregisteredDiveLogRefusesTheSixteenthDive()
+		{
+			SaveDives(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15);
+			Start();
+			FormPPCDiveLog log = new FormPPCDiveLog(home);
+			log.Show();
+			Func<string> said = CloseNextShown(log);
+			log.Menu.MenuItems[0].PerformClick();
+
+			Assert.StartsWith("Please register the application.", said());
+			Assert.Null(Program.formDive);
+			Assert.Equal(15, new PPCDives(diver.ID).Count);
+			log.Close();
+		}
+
+		[Fact]
+		public void WeightAdded()
+		{
+			PPCWeights.LoadMaxId();
+			Start();
+			FormPPCWeight form = new FormPPCWeight();
+			form.InitForm(home, diver);
+			form.Show();
+			form.Menu.MenuItems[0].PerformClick();
+			Enter(form, "comboBoxType", "Salt", "textBoxConditions", "5mm wetsuit", "textBoxWeight", "6", "buttonOK");
+
+			Assert.Equal("5mm wetsuit", ((ListView)Find(form, "listViewWeights")).Items[0].SubItems[1].Text);
+			PPCWeight weight = (PPCWeight)new PPCWeights(diver.ID).getWeight(0);
+			Assert.Equal("Salt", weight.Type);
+			Assert.Equal("6", weight.DiveWeight);
+			form.Close();
+		}
+
+		[Fact]
+		public void DiveSiteAddedToItsLocation()
+		{
+			PPCLocations.LoadMaxId();
+			PPCLocation location = new PPCLocation(-1, diver.ID);
+			location.ProvideNewID(PPCLocations.getNextId());
+			location.location = "Red Sea";
+			location.Save();
+			Start();
+			FormPPCDiveSites form = new FormPPCDiveSites();
+			form.InitForm(diver, Program.LocationList, home);
+			form.Show();
+			form.Menu.MenuItems[0].PerformClick();
+			Enter(form, "comboBoxPanelLocation", "Red Sea", "textBoxDiveSite", "Thistlegorm", "textBoxLatitude", "27.81", "buttonOK");
+
+			Assert.Equal("Thistlegorm", ((ListView)Find(form, "listViewDiveSites")).Items[0].Text);
+			PPCDiveSite site = new PPCLocations(diver.ID).getIDLocation(location.ID).getDiveSite(0);
+			Assert.Equal("Thistlegorm", site.Name);
+			Assert.Equal("27.81", site.Latitude);
+			form.Close();
+		}
+
+		[Fact]
+		public void SettingsSavedOnClosing()
+		{
+			Start();
+			FormSettings form = new FormSettings(home);
+			form.Show();
+			((RadioButton)Find(form, "radioButtonMetric")).Checked = true;
+			((RadioButton)Find(form, "radioButtonAlertAdvance")).Checked = true;
+			Find(form, "textBoxAlertDays").Text = "30";
+			form.Close();
+
+			PPCDiver loaded = new PPCDivers(-1).getIdDiver(diver.ID);
+			Assert.Equal("metric", loaded.Unit);
+			Assert.Equal(2, loaded.Alert);
+			Assert.Equal("30", loaded.AlertDays);
+		}
+	}
+}
