@@ -498,7 +498,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			if(listViewQualifications.SelectedIndices.Count > 0)
 			{
 				int index = this.listViewQualifications.SelectedIndices[0];
-				int id = int.Parse(listViewQualifications.Items[index].Text);
+				int id = ((DiveQualification)listViewQualifications.Items[index].Tag).ID;
 				DiveOrganisation dOrg = Program.DiveOrganisationList.getIdOrganisation(selOrgId);
 				dOrg.DeleteQualification(id);
 				ChangePanelOrganisation();

@@ -557,8 +557,8 @@ namespace Selmerix.DiveAssistant.PocketPC
             this.panelDiveTablesPopup = new System.Windows.Forms.Panel();
             this.buttonClose = new System.Windows.Forms.Button();
             this.listViewDiveTables = new System.Windows.Forms.ListView();
-            this.columnHeaderName = new System.Windows.Forms.ColumnHeader();
-            this.columnHeaderUnit = new System.Windows.Forms.ColumnHeader();
+            this.columnHeaderName = new ColHeader("Table", 124, System.Windows.Forms.HorizontalAlignment.Left, true);
+            this.columnHeaderUnit = new ColHeader("Unit", 60, System.Windows.Forms.HorizontalAlignment.Left, true);
             this.contextMenuTables = new System.Windows.Forms.ContextMenu();
             this.menuItemImport = new System.Windows.Forms.MenuItem();
             this.menuItem4 = new System.Windows.Forms.MenuItem();
