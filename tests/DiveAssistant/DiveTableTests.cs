@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using System.Data.SqlServerCe;
 using Selmerix.DiveAssistant.PocketPC;
@@ -51,8 +53,8 @@ namespace Tests.DiveAssistant
 			return si;
 		}
 
-		[Fact]
-		public void ShippedTableImportedReloadedReadAndDeleted()
+		// Imports the shipped file as Settings does
+		static string Import()
 		{
 			string path = Program.Path + "USNavy.tab";
 			DiveTables.LoadMaxId();
@@ -61,7 +63,13 @@ namespace Tests.DiveAssistant
 			table.Import(path);
 			table.Save();
 			table.Cleanup();
+			return path;
+		}
 
+		[Fact]
+		public void ShippedTableImportedReloadedReadAndDeleted()
+		{
+			string path = Import();
 			Program.Tables = new DiveTables();
 			Program.Tables.Load();
 			Assert.Equal(1, Program.Tables.Count);
@@ -106,6 +114,60 @@ namespace Tests.DiveAssistant
 			Assert.Equal(0, Program.Tables.Count);
 			for (int i = 0; i < Parts.GetLength(0); i++)
 				Assert.Equal(0, Rows(Parts[i, 0], id));
+		}
+
+		// Types into a field of the dive form and leaves it, as the diver does
+		static void Enter(Form form, string name, string text)
+		{
+			Control field = form.Controls.Find(name, true)[0];
+			field.Text = text;
+			typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] { EventArgs.Empty });
+		}
+
+		[Fact]
+		public void DiveFormFillsGroupsFromTheDefaultTable()
+		{
+			Import();
+			PPCDivers.LoadMaxId();
+			Dives.LoadMaxId();
+			PPCDiver diver = new PPCDiver(-1);
+			diver.ProvideNewID(PPCDivers.getNextId());
+			diver.Unit = "imperial";
+			diver.DefaultTable = "US Navy";
+			diver.AutoCalc = true;
+			diver.Save();
+			new PPCDivers(-1).setCurrentDiver(diver.ID);
+			PPCDive first = new PPCDive(-1, diver.ID);
+			first.ProvideNewID(Dives.getNextId());
+			first.DiveNo = 1;
+			first.DiveDate = DateTime.Today;
+			first.TimeOutHours = "10";
+			first.TimeOutMinutes = "50";
+			first.PressureGroupOut = "H";
+			first.Save();
+			formMain home = new formMain();
+			PPCDive dive = new PPCDive(-1, diver.ID);
+			dive.ProvideNewID(Dives.getNextId());
+			dive.DiveNo = 2;
+			dive.DiveDate = DateTime.Today;
+			FormPPCDive form = new FormPPCDive();
+			form.InitForm(home, dive);
+			form.Show();
+			Enter(form, "textBoxTimeInHours", "12");
+			Enter(form, "textBoxTimeInMinutes", "50");
+			Enter(form, "textBoxDepth", "50");
+			Enter(form, "textBoxBottomTimeHours", "0");
+			Enter(form, "textBoxBottomTimeMinutes", "20");
+
+			// H after 2:00 on the surface is E; E at 50 ft carries 38 min; 20 + 38 min at 50 ft ends in H
+			Assert.Equal("2", form.Controls.Find("textBoxSIHours", true)[0].Text);
+			Assert.Equal("E", form.Controls.Find("comboBoxPGIn", true)[0].Text);
+			Assert.Equal("38", form.Controls.Find("labelRNT", true)[0].Text);
+			Assert.Equal("20", form.Controls.Find("labelABT", true)[0].Text);
+			Assert.Equal("58", form.Controls.Find("labelTBT", true)[0].Text);
+			Assert.Equal("H", form.Controls.Find("comboBoxPGOut", true)[0].Text);
+			form.Close();
+			home.Dispose();
 		}
 	}
 }
