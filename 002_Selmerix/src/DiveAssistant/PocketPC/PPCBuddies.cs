@@ -52,5 +52,21 @@ namespace Selmerix.DiveAssistant.PocketPC
 		{
 			return new PPCBuddy(anId, ID);
 		}
+
+		public void DeleteBuddy(int buddyId)
+		{
+			Buddy item = getIDBuddy(buddyId);
+			if (item != null)
+				Remove(item);
+			try
+			{
+				PPCConnection.RunStatement("DELETE FROM BuddyList_tab WHERE id=" + buddyId);
+				PPCConnection.RunStatement("INSERT INTO Delete_tab VALUES('Buddy', " + buddyId + ")");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog("PPCBuddies", "DeleteBuddy", e.ToString());
+			}
+		}
 	}
 }

@@ -70,5 +70,21 @@ namespace Selmerix.DiveAssistant.PocketPC
 			}
 			return null;
 		}
+
+		public void DeleteDiveKit(int kitId)
+		{
+			PPCDiveKit item = getIDDiveKit(kitId);
+			if (item != null)
+				Remove(item);
+			try
+			{
+				PPCConnection.RunStatement("DELETE FROM DiveKit_tab WHERE KitId=" + kitId);
+				PPCConnection.RunStatement("INSERT INTO Delete_tab VALUES('Kit', " + kitId + ")");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog("PPCDiveKits", "DeleteDiveKit", e.ToString());
+			}
+		}
 	}
 }

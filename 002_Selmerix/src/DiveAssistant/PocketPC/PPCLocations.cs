@@ -70,5 +70,22 @@ namespace Selmerix.DiveAssistant.PocketPC
 			}
 			return null;
 		}
+
+		public void DeleteLocation(int locationId)
+		{
+			PPCLocation item = getIDLocation(locationId);
+			if (item != null)
+				Remove(item);
+			try
+			{
+				PPCConnection.RunStatement("DELETE FROM Locations_tab WHERE LocationId=" + locationId);
+				PPCConnection.RunStatement("DELETE FROM DiveSites_tab WHERE LocationId=" + locationId);
+				PPCConnection.RunStatement("INSERT INTO Delete_tab VALUES('Location', " + locationId + ")");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog("PPCLocations", "DeleteLocation", e.ToString());
+			}
+		}
 	}
 }

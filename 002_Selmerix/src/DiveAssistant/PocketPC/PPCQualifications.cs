@@ -52,5 +52,21 @@ namespace Selmerix.DiveAssistant.PocketPC
 		{
 			return new PPCQualification(anId, ID);
 		}
+
+		public void DeleteQualification(int qualificationId)
+		{
+			Qualification item = getIdQualification(qualificationId);
+			if (item != null)
+				Remove(item);
+			try
+			{
+				PPCConnection.RunStatement("DELETE FROM DiverQualification_tab WHERE qualificationId=" + qualificationId);
+				PPCConnection.RunStatement("INSERT INTO Delete_tab VALUES('Qualification', " + qualificationId + ")");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog("PPCQualifications", "DeleteQualification", e.ToString());
+			}
+		}
 	}
 }
