@@ -21,10 +21,11 @@ namespace Selmerix.DiveAssistant.PocketPC
 		}
 
 
-		protected static int maxId = 0;
+		protected static int maxId = -1;
 
 		public static int getNextId()
 		{
+			if (maxId == -1) LoadMaxId();
 			maxId ++;
 			return maxId;
 		}
