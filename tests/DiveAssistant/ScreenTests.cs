@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.DiveAssistant
 {
 	// The screens driven through their own menus, fields and buttons, against a fresh log database.
-	public class ScreenTests
+	public class ScreenTests : IDisposable
 	{
 		Form parent = new Form();
 		PPCDiver diver;
@@ -28,6 +28,17 @@ namespace Tests.DiveAssistant
 			diver.Save();
 			Program.DiverList = new PPCDivers(-1);
 			Program.DiverList.setCurrentDiver(diver.ID);
+		}
+
+		public void Dispose()
+		{
+			parent.Dispose();
+			if (formMain.fKit != null)
+				formMain.fKit.Dispose();
+			if (formMain.fQualification != null)
+				formMain.fQualification.Dispose();
+			formMain.fKit = null;
+			formMain.fQualification = null;
 		}
 
 		static Control Find(Form form, string name)
@@ -263,6 +274,7 @@ namespace Tests.DiveAssistant
 			Assert.Equal(pgIn, dive.PressureGroupIn);
 			Assert.Equal(PPCDive.findPG(table.ID, 30 + PPCDive.calcResidualNitrogen(table.ID, 50, pgIn), 50), dive.PressureGroupOut);
 			Assert.False(form.Visible);
+			diveForm.Close();
 		}
 	}
 }
