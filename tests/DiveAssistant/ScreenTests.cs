@@ -244,10 +244,8 @@ namespace Tests.DiveAssistant
 			table.ProvideNewID(DiveTables.getNextId());
 			table.Import(Program.Path + "USNavy.tab");
 			table.Save();
-			Program.Tables = new DiveTables();
-			Program.Tables.Load();
 			SaveDive(diver.ID, 1, "60", "10");
-			Program.DiveList = new PPCDives(diver.ID);
+			formMain home = new formMain();
 			PPCDive dive = new PPCDive(-1, diver.ID);
 			dive.ProvideNewID(Dives.getNextId());
 			dive.DiveNo = 2;
@@ -275,6 +273,7 @@ namespace Tests.DiveAssistant
 			Assert.Equal(PPCDive.findPG(table.ID, 30 + PPCDive.calcResidualNitrogen(table.ID, 50, pgIn), 50), dive.PressureGroupOut);
 			Assert.False(form.Visible);
 			diveForm.Close();
+			home.Dispose();
 		}
 	}
 }
