@@ -22,6 +22,13 @@ namespace Tests.DiveAssistant
 			PPCConnection.SetupDatabase();
 			PPCDivers.LoadMaxId();
 			Dives.LoadMaxId();
+			Settings.DiveLogShow = "full";
+			Program.formDive = null;
+			Program.formDiveSites = null;
+		}
+
+		void SaveDiver()
+		{
 			diver = new PPCDiver(-1);
 			diver.ProvideNewID(PPCDivers.getNextId());
 			diver.DiverName = "Sylvia";
@@ -29,14 +36,6 @@ namespace Tests.DiveAssistant
 			diver.AlertDays = "15";
 			diver.Save();
 			new PPCDivers(-1).setCurrentDiver(diver.ID);
-			Settings.DiveLogShow = "full";
-			Program.formDive = null;
-			Program.formDiveSites = null;
-		}
-
-		void Start()
-		{
-			home = new formMain();
 		}
 
 		public void Dispose()
@@ -63,27 +62,28 @@ namespace Tests.DiveAssistant
 			((Button)Find(form, fields[fields.Length - 1])).PerformClick();
 		}
 
-		// Closes the next form shown besides the given one (a modal dialog or message box); returns what it said
-		static Func<string> CloseNextShown(Form besides)
+		// Once the form picked by 'which' shows (a modal dialog or message box), does 'act' to it
+		static void WhenShown(Func<Form> which, Action<Form> act)
 		{
-			string said = null;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				foreach (Form f in new ArrayList(Application.OpenForms))
-				{
-					if (f.Visible && f != besides)
-					{
-						timer.Stop();
-						FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						said = text == null ? f.Text : (string)text.GetValue(f);
-						f.Close();
-					}
-				}
+				Form f = which();
+				if (f == null || !f.Visible)
+					return;
+				timer.Stop();
+				act(f);
 			};
 			timer.Start();
-			return delegate { return said; };
+		}
+
+		static Form Besides(Form form)
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f.Visible && f != form)
+					return f;
+			return null;
 		}
 
 		void SaveDives(params int[] numbers)
@@ -98,13 +98,31 @@ namespace Tests.DiveAssistant
 		}
 
 		[Fact]
+		public void FirstDiverAddedBecomesCurrentOnTheHomeScreen()
+		{
+			new PPCDivers(-1).setCurrentDiver(-1);
+			home = new formMain();
+			formMain.fDivers = null;
+			formMain.fDiver = null;
+			WhenShown(delegate { return formMain.fDiver; }, delegate(Form f) { Find(f, "textBoxName").Text = "Jacques"; f.Close(); });
+			WhenShown(delegate { return formMain.fDivers; }, delegate(Form f) { f.Menu.MenuItems[0].PerformClick(); f.Close(); });
+			home.Menu.MenuItems[0].PerformClick();
+
+			PPCDiver added = new PPCDivers(-1).getDiver(0);
+			Assert.Equal("Jacques", added.DiverName);
+			Assert.Equal(added.ID, Program.DiverList.getCurrentDiver());
+			Assert.Equal("Jacques", ((Label)Field(home, "labelCurrentUser")).Text);
+		}
+
+		[Fact]
 		public void NewDiveGetsTheNextDiveNumber()
 		{
+			SaveDiver();
 			SaveDives(1, 5);
-			Start();
+			home = new formMain();
 			FormPPCDiveLog log = new FormPPCDiveLog(home);
 			log.Show();
-			CloseNextShown(log);
+			WhenShown(delegate { return Besides(log); }, delegate(Form f) { f.Close(); });
 			log.Menu.MenuItems[0].PerformClick();
 
 
@@ -117,14 +135,16 @@ namespace Tests.DiveAssistant
 		[Fact]
 		public void UnregisteredDiveLogRefusesTheSixteenthDive()
 		{
+			SaveDiver();
 			SaveDives(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15);
-			Start();
+			home = new formMain();
 			FormPPCDiveLog log = new FormPPCDiveLog(home);
 			log.Show();
-			Func<string> said = CloseNextShown(log);
+			string said = null;
+			WhenShown(delegate { return Besides(log); }, delegate(Form f) { said = (string)Field(f, "msgbox_text"); f.Close(); });
 			log.Menu.MenuItems[0].PerformClick();
 
-			Assert.StartsWith("Please register the application.", said());
+			Assert.StartsWith("Please register the application.", said);
 			Assert.Null(Program.formDive);
 			Assert.Equal(15, new PPCDives(diver.ID).Count);
 			log.Close();
@@ -134,7 +154,8 @@ namespace Tests.DiveAssistant
 		public void WeightAdded()
 		{
 			PPCWeights.LoadMaxId();
-			Start();
+			SaveDiver();
+			home = new formMain();
 			FormPPCWeight form = new FormPPCWeight();
 			form.InitForm(home, diver);
 			form.Show();
@@ -151,12 +172,13 @@ namespace Tests.DiveAssistant
 		[Fact]
 		public void DiveSiteAddedToItsLocation()
 		{
+			SaveDiver();
 			PPCLocations.LoadMaxId();
 			PPCLocation location = new PPCLocation(-1, diver.ID);
 			location.ProvideNewID(PPCLocations.getNextId());
 			location.location = "Red Sea";
 			location.Save();
-			Start();
+			home = new formMain();
 			FormPPCDiveSites form = new FormPPCDiveSites();
 			form.InitForm(diver, Program.LocationList, home);
 			form.Show();
@@ -173,7 +195,8 @@ namespace Tests.DiveAssistant
 		[Fact]
 		public void SettingsSavedOnClosing()
 		{
-			Start();
+			SaveDiver();
+			home = new formMain();
 			FormSettings form = new FormSettings(home);
 			form.Show();
 			((RadioButton)Find(form, "radioButtonMetric")).Checked = true;
