@@ -78,10 +78,11 @@ namespace Tests.DiveAssistant
 			timer.Start();
 		}
 
-		static Form Besides(Form form)
+		// The open form of one of these types (Mono's message box is a MessageBoxForm)
+		static Form Shown(params string[] types)
 		{
 			foreach (Form f in Application.OpenForms)
-				if (f.Visible && f != form)
+				if (f.Visible && Array.IndexOf(types, f.GetType().Name) >= 0)
 					return f;
 			return null;
 		}
@@ -122,7 +123,7 @@ namespace Tests.DiveAssistant
 			home = new formMain();
 			FormPPCDiveLog log = new FormPPCDiveLog(home);
 			log.Show();
-			WhenShown(delegate { return Besides(log); }, delegate(Form f) { f.Close(); });
+			WhenShown(delegate { return Shown("FormPPCDive", "MessageBoxForm"); }, delegate(Form f) { f.Close(); });
 			log.Menu.MenuItems[0].PerformClick();
 
 
@@ -141,7 +142,7 @@ namespace Tests.DiveAssistant
 			FormPPCDiveLog log = new FormPPCDiveLog(home);
 			log.Show();
 			string said = null;
-			WhenShown(delegate { return Besides(log); }, delegate(Form f) { said = (string)Field(f, "msgbox_text"); f.Close(); });
+			WhenShown(delegate { return Shown("MessageBoxForm", "FormPPCDive"); }, delegate(Form f) { said = f.Text == "" ? (string)Field(f, "msgbox_text") : f.Text; f.Close(); });
 			log.Menu.MenuItems[0].PerformClick();
 
 			Assert.StartsWith("Please register the application.", said);
