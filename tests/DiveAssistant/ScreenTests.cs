@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using C1.Win.C1Chart;
 using Selmerix.DiveAssistant.PocketPC;
 using Selmerix.DiveTables.PocketPC;
 using Xunit;
@@ -212,6 +213,31 @@ namespace Tests.DiveAssistant
 			form.Show();
 			Assert.False(form.Menu.MenuItems[0].Enabled);
 			Assert.Null(Find(form, "listViewProfile").ContextMenu);
+			form.Close();
+		}
+
+		[Fact]
+		public void ProfileChartDrawsTheSavedPointsWhenReopened()
+		{
+			PPCDive dive = SaveDive(diver.ID, 1, "60", "10");
+			FormPPCProfile form = new FormPPCProfile();
+			form.InitForm(parent, dive);
+			form.Show();
+			string[] points = { "0", "0", "3", "18", "25", "16", "10", "18", "42", "0" };
+			for (int i = 0; i < points.Length; i += 2)
+			{
+				form.Menu.MenuItems[0].PerformClick();
+				Enter(form, "textBoxTime", points[i], "textBoxDepth", points[i + 1], "buttonOK");
+			}
+			form.Close();
+			dive.Save();
+
+			form = new FormPPCProfile();
+			form.InitForm(parent, new PPCDive(dive.ID, diver.ID));
+			form.Show();
+			ChartDataSeries series = ((C1Chart)Find(form, "chartProfile")).ChartGroups[0].ChartData.SeriesList[0];
+			Assert.Equal(new double[] { 0, 3, 10, 25, 42 }, (double[])series.X.CopyDataOut());
+			Assert.Equal(new double[] { 0, 18, 18, 16, 0 }, (double[])series.Y.CopyDataOut());
 			form.Close();
 		}
 

@@ -33,6 +33,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 		private System.Windows.Forms.VScrollBar vScrollBarForm;
 		private System.Windows.Forms.Panel panelScroll;
 		private System.Windows.Forms.ListView listViewProfile;
+		private C1.Win.C1Chart.C1Chart chartProfile;
 		private System.Windows.Forms.ContextMenu contextMenu1;
 		private System.Windows.Forms.MenuItem menuItemNew;
 		private System.Windows.Forms.MenuItem menuItem2;
@@ -126,9 +127,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 		{
 			listViewProfile.Items.Clear();
 
+			double[] times = new double[pProfile.Count];
+			double[] depths = new double[pProfile.Count];
 			for (int i = 0; i < pProfile.Count; i++)
 			{
 				PPCProfilePoint point = pProfile.getProfilePoint(i);
+				times[i] = point.Time;
+				depths[i] = point.Depth;
 
 				ListViewItem item = new ListViewItem(point.Time.ToString());
 				item.SubItems.Add(point.Depth.ToString());
@@ -136,6 +141,11 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 				listViewProfile.Items.Add(item);
 			}
+
+			// the profile drawn as depth over time
+			C1.Win.C1Chart.ChartDataSeries series = chartProfile.ChartGroups[0].ChartData.SeriesList[0];
+			series.X.CopyDataIn(times);
+			series.Y.CopyDataIn(depths);
 
 			if (clickedCol != null && column != -1)
 			{
@@ -346,6 +356,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.listViewProfile = new System.Windows.Forms.ListView();
+			this.chartProfile = new C1.Win.C1Chart.C1Chart();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.menuItemNew = new System.Windows.Forms.MenuItem();
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
@@ -404,6 +415,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			// 
 			this.panelScroll.Controls.Add(this.panelPoint);
 			this.panelScroll.Controls.Add(this.listViewProfile);
+			this.panelScroll.Controls.Add(this.chartProfile);
 			this.panelScroll.Location = new System.Drawing.Point(0, 0);
 			this.panelScroll.Name = "panelScroll";
 			this.panelScroll.Size = new System.Drawing.Size(221, 245);
@@ -481,11 +493,21 @@ namespace Selmerix.DiveAssistant.PocketPC
 			this.listViewProfile.FullRowSelect = true;
 			this.listViewProfile.Location = new System.Drawing.Point(3, 3);
 			this.listViewProfile.Name = "listViewProfile";
-			this.listViewProfile.Size = new System.Drawing.Size(215, 238);
+			this.listViewProfile.Size = new System.Drawing.Size(215, 110);
 			this.listViewProfile.TabIndex = 0;
 			this.listViewProfile.View = System.Windows.Forms.View.Details;
 			this.listViewProfile.ItemActivate += new System.EventHandler(this.listViewProfile_ItemActivate);
 			this.listViewProfile.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewProfile_ColumnClick);
+			// 
+			// chartProfile
+			// 
+			this.chartProfile.ChartGroups[0].ChartType = C1.Win.C1Chart.Chart2DTypeEnum.XYPlot;
+			this.chartProfile.ChartGroups[0].ChartData.SeriesList.AddNewSeries();
+			this.chartProfile.ChartArea.Axes["X"].Text = "Time (min)";
+			this.chartProfile.ChartArea.Axes["Y"].Reversed = true;
+			this.chartProfile.Location = new System.Drawing.Point(3, 116);
+			this.chartProfile.Name = "chartProfile";
+			this.chartProfile.Size = new System.Drawing.Size(215, 125);
 			// 
 			// contextMenu1
 			// 
