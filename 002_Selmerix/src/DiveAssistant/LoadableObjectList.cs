@@ -127,7 +127,6 @@ namespace Selmerix.DiveAssistant
 				
 			try
 			{
-				mRS = Selmerix.DiveAssistant.PocketPC.PPCConnection.RunQuery(mSQLString);
 				while (mRS.Read())
 				{
 					var newID = Selmerix.DiveAssistant.PocketPC.PPCConnection.getInt(mRS,0);

@@ -476,7 +476,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			// Dive Type and rating
 			comboBoxDiveType.Text = pDive.DiveType;
 			textBoxNotes.Text = pDive.Comment;
-			comboBoxDiveRating.SelectedValue = pDive.DiveRating;
+			LoadDiveRating();
 			
 			// Air panel
 			panelGasMixes.Visible = false;
@@ -519,7 +519,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			}
 			else
 			{
-				panelDecoStopShow.Visible = false;
+				panelDecoStopShow.Visible = true;
 			}
 
 			// Get all the data
@@ -1003,6 +1003,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void LoadDiveRating()
 		{
+			comboBoxDiveRating.SelectedIndex = -1;
 			for(int i=0;i<this.comboBoxDiveRating.Items.Count;i++)
 			{
 				if(pDive.DiveRating == this.comboBoxDiveRating.Items[i].ToString())
@@ -1463,8 +1464,8 @@ namespace Selmerix.DiveAssistant.PocketPC
 			}			
 
 			// Get all the location info
-			LoadLocations();
-			this.SetLocation();		
+			LoadDiveSites();
+			this.SetDiveSite();		
         }
 
 		private void LoadLocations()
@@ -1742,7 +1743,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			try
 			{
 				minutes = int.Parse(newText);
-				if(minutes > 60)
+				if(minutes >= 60)
 				{
 					minutes = 59;
 					tBox.Text = minutes.ToString();
@@ -3002,6 +3003,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			this.listViewDecoStops.Size = new System.Drawing.Size(147, 80);
 			this.listViewDecoStops.TabIndex = 1;
 			this.listViewDecoStops.View = System.Windows.Forms.View.Details;
+			this.listViewDecoStops.ItemActivate += new System.EventHandler(this.listViewDecoStops_ItemActivate);
 			this.listViewDecoStops.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewDecoStops_ColumnClick);
 			// 
 			// contextMenuDecoStops

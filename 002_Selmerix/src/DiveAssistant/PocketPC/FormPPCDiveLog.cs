@@ -58,6 +58,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 		string diveLogShowMin = null;
 		string diveLogShowMax = null;
 		PPCDiver pDiver;
+		DiveDetail cloneDetail;	// the dive chosen for Clone To Diver
 		
 		/// <summary>
 		/// Required designer variable.
@@ -644,6 +645,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 		private void LoadDivers()
 		{
 			this.SuspendLayout();
+			comboBoxDiver.Items.Clear();
 			for(int i=0;i<Program.DiverList.Count;i++)
 			{
 				PPCDiver diver  = Program.DiverList.getDiver(i);
@@ -824,8 +826,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void buttonCloneOK_Click(object sender, System.EventArgs e)
 		{
-			int index = this.listViewDives.SelectedIndices[0];
-            DiveDetail Detail = (DiveDetail)this.listViewDives.Items[index].Tag;
+            DiveDetail Detail = cloneDetail;
             PPCDive pDive, pNewDive;
             pNewDive = Program.DiveList.getDiveFromID(Detail.ID);
 			
@@ -844,6 +845,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void menuItemCloneToDiver_Click(object sender, System.EventArgs e)
 		{
+			cloneDetail = (DiveDetail)this.listViewDives.Items[this.listViewDives.SelectedIndices[0]].Tag;
 			panelClone.Visible = true;
 		}
 

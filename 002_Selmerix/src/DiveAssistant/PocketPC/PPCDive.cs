@@ -59,6 +59,10 @@ namespace Selmerix.DiveAssistant.PocketPC
         protected override void IdChanged()
         {
             pSignature.ProvideID(ID, isNewObject);
+            pDecoStops.ProvideID(ID, isNewObject);
+            pTanks.ProvideID(ID, isNewObject);
+            pGPS.ProvideID(ID, isNewObject);
+            pDiveKits.ProvideID(ID, isNewObject);
         }
 
         // Retrieve from PocketPC and fill myself
@@ -209,7 +213,7 @@ namespace Selmerix.DiveAssistant.PocketPC
         {
             PPCDive newDive = new PPCDive(-1, diverId);
 
-            newDive.ID = Dives.getNextId();
+            newDive.ProvideNewID(Dives.getNextId());
 
             newDive.ABT = ABT;
             newDive.Comment = Comment;

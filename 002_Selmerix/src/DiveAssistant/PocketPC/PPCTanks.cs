@@ -111,6 +111,7 @@ namespace Selmerix.DiveAssistant.PocketPC
                 newTank.PressureEnd = aTank.PressureEnd;
                 newTank.PressureStart = aTank.PressureStart;
                 newTank.Size = aTank.Size;
+                newTank.LastUpdated = DateTime.Now;
                 newTank.Save();
                 this.Add(newTank);
             }
