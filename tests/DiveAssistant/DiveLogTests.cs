@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -44,11 +45,14 @@ namespace Tests.DiveAssistant
 			Settings.DiveLogShow = "full";
 		}
 
+		// Leaves no form behind (the log, the home screen and its splash screen, the dive form and statistics kept)
 		public void Dispose()
 		{
-			if (!log.IsDisposed)
-				log.Close();
+			foreach (Form form in new ArrayList(Application.OpenForms))
+				form.Dispose();
 			home.Dispose();
+			Program.formDive = null;
+			Program.formStatistics = null;
 		}
 
 		static PPCDiver SaveDiver(string name)
@@ -98,6 +102,7 @@ namespace Tests.DiveAssistant
 				home.Dispose();
 			}
 			Program.formDive = null;
+			Program.formStatistics = null;
 			home = new formMain();
 			log = new FormPPCDiveLog(home);
 			log.Show();
@@ -174,26 +179,29 @@ namespace Tests.DiveAssistant
 			List.ContextMenu.MenuItems[item].PerformClick();
 		}
 
-		// What the diver will do in the dive form the next pick opens, before closing (and so saving) it
-		static void InDiveForm(Action<FormPPCDive> does)
+		// What the diver will do in the form the next pick opens (the dive form, the statistics), before closing it
+		static void InNext(Type type, Action<Form> does)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				FormPPCDive form = Program.formDive;
-				if (form != null && form.Visible)
+				foreach (Form form in Application.OpenForms)
 				{
-					timer.Stop();
-					does(form);
-					form.Close();
+					if (form.GetType() == type && form.Visible)
+					{
+						timer.Stop();
+						does(form);
+						form.Close();
+						return;
+					}
 				}
 			};
 			timer.Start();
 		}
 
 		// Everything the dive form shows of a dive
-		static string[] Shown(FormPPCDive f)
+		static string[] Shown(Form f)
 		{
 			string[] shown = new string[Parts.Length / 2 + 7];
 			for (int i = 0; i < Parts.Length; i += 2)
@@ -224,7 +232,7 @@ namespace Tests.DiveAssistant
 			kit.Save();
 			Open();
 			string[] reopened = null;
-			InDiveForm(delegate(FormPPCDive f)
+			InNext(typeof(FormPPCDive), delegate(Form f)
 			{
 				for (int i = 0; i < Parts.Length; i += 2)
 					Set(f, Parts[i], Parts[i + 1]);
@@ -252,7 +260,7 @@ namespace Tests.DiveAssistant
 			Assert.Equal("Red Sea", List.Items[0].SubItems[1].Text);
 
 			Open();
-			InDiveForm(delegate(FormPPCDive f) { reopened = Shown(f); });
+			InNext(typeof(FormPPCDive), delegate(Form f) { reopened = Shown(f); });
 			Pick(2, 0);
 
 			string[] entered = new string[Parts.Length / 2 + 7];
@@ -267,7 +275,7 @@ namespace Tests.DiveAssistant
 		{
 			PPCDive dive = SaveDive(1, "28", "10", "11");
 			Open();
-			InDiveForm(delegate(FormPPCDive f)
+			InNext(typeof(FormPPCDive), delegate(Form f)
 			{
 				Set(f, "comboBoxLocation", "Malta");
 				Set(f, "textBoxDepth", "31");
@@ -344,20 +352,21 @@ namespace Tests.DiveAssistant
 			SaveDive(2, "32", "13", "14");
 			SaveDive(3, "25", "16", "18");
 			Open();
+			string[] shown = null;
+			InNext(typeof(FormPPCStatistics), delegate(Form f)
+			{
+				shown = new string[] { Get(f, "labelTotalDiveTime"), Get(f, "labelAvgDiveTime"), Get(f, "labelMaxDiveTime"), Get(f, "labelAvgDepth") };
+			});
+			Click(log, "menuItemStatistics");
 			log.Close();
 
+			// times in to out: 60, 60 and 120 min
+			Assert.Equal(new string[] { "4 hrs 0 mins", "1 hrs 20 mins", "120 mins", "25 m" }, shown);
 			// the home screen, shown again, totals the bottom times (75 min) and the deepest dive
 			Assert.Equal("3", ((Label)Field(home, "labelTotalDives")).Text);
 			Assert.Equal("1 hrs 15 mins", ((Label)Field(home, "labelTotalDiveTime")).Text);
 			Assert.Equal("0 hrs 25 mins", ((Label)Field(home, "labelAvgDiveTime")).Text);
 			Assert.Equal("32", ((Label)Field(home, "labelMaxDepth")).Text);
-			// the statistics screen's totals: dives' times in to out (240 min) and depths
-			Assert.Equal(3, Program.DiveList.TotalDives);
-			Assert.Equal(240, Program.DiveList.TotalDiveTime);
-			Assert.Equal(80, Program.DiveList.AvgDiveTime);
-			Assert.Equal(120, Program.DiveList.MaxDiveTime);
-			Assert.Equal(32, Program.DiveList.MaxDepth);
-			Assert.Equal(25, Program.DiveList.AvgDepth);
 		}
 
 		[Fact]
