@@ -293,6 +293,30 @@ namespace Tests.DiveAssistant
 		}
 
 		[Fact]
+		public void DiveFormFollowsTheCurrentDiver()
+		{
+			PPCDiver marco = SaveDiver("Marco");
+			marco.SupportLock = false;
+			marco.Save();
+			Open();
+			bool[] lockShown = new bool[2];
+			for (int i = 0; i < 2; i++)
+			{
+				InNext(typeof(FormPPCDive), delegate(Form f)
+				{
+					((TabControl)Find(f, "tabControl1")).SelectedIndex = 2;
+					lockShown[i] = Find(f, "checkBoxLock").Visible;
+				});
+				Pick(0, -1);
+				// Divers -> Set as Current; the home screen reloads the diver's lists
+				Program.DiverList.setCurrentDiver(marco.ID);
+				home.MainRefresh();
+			}
+
+			Assert.Equal(new bool[] { true, false }, lockShown);
+		}
+
+		[Fact]
 		public void DeletedDiveGoesWithItsTanksAndStops()
 		{
 			PPCDive dive = SaveDive(1, "28", "10", "11");

@@ -360,6 +360,8 @@ namespace Selmerix.DiveAssistant.PocketPC
 		{
 			isLoading = true;
 
+			pDiver = (PPCDiver)Program.DiverList.getIdDiver(Program.DiverList.getCurrentDiver());
+
 			tabControl1.SelectedIndex = 0;		
 
 			tableId = Program.Tables.getTableId(pDiver.DefaultTable,pDiver.Unit);
