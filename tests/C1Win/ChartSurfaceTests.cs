@@ -135,6 +135,26 @@ namespace C1Win.Tests
 		}
 
 		[Fact]
+		public void ThreeDViewIsSavedWithTheLayout()
+		{
+			C1Chart chart = Chart();
+			chart.ChartGroups[0].ChartType = Chart2DTypeEnum.Bar;
+			View3D v = chart.ChartArea.PlotArea.View3D;
+			v.Depth = 20;
+			v.Elevation = 30;
+			v.Rotation = 15;
+			Bitmap bmp = chart.GetImage();
+
+			C1Chart loaded = new C1Chart();
+			loaded.Size = chart.Size;
+			loaded.LoadChartFromString(chart.SaveChartToString());
+			Bitmap back = loaded.GetImage();
+			for (int x = 0; x < bmp.Width; x++)
+				for (int y = 0; y < bmp.Height; y++)
+					Assert.Equal(bmp.GetPixel(x, y), back.GetPixel(x, y));
+		}
+
+		[Fact]
 		public void ChartSettingsGoToAStringAndBack()
 		{
 			Polar polar = new Polar();

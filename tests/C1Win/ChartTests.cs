@@ -94,6 +94,25 @@ namespace C1Win.Tests
 			Assert.InRange((y1 - y10) - (y10 - y100), -1, 1);
 		}
 
+		// at the dive profile's size the Y axis scales to 0..100 against the plot, wider labels than it was measured with;
+		// its line still stands at X's minimum
+		[Fact]
+		public void AxisLineMeetsThePlotWhenItsFinalScaleWidensItsLabels()
+		{
+			C1Chart chart = new C1Chart();
+			chart.Size = new Size(215, 125);
+			ChartDataSeries s = chart.ChartGroups[0].ChartData.SeriesList.AddNewSeries();
+			s.X.CopyDataIn(new double[] { 0, 5, 10, 30, 35, 38, 40 });
+			s.Y.CopyDataIn(new double[] { 0, 45, 60, 60, 20, 15, 0 });
+			chart.ChartArea.Axes["X"].Text = "Time (min)";
+			chart.ChartArea.Axes["Y"].Reversed = true;
+			Bitmap bmp = chart.GetImage();
+
+			Assert.True(chart.ChartArea.Axes["Y"].Max > 60);
+			Point p = Pixel(chart, 0, 90);
+			Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(p.X - 1, p.Y).ToArgb());
+		}
+
 		[Fact]
 		public void HiddenSeriesIsNotDrawn()
 		{

@@ -67,12 +67,18 @@ namespace C1.Win.C1Chart
 			{
 				AreaSerializer a = new AreaSerializer();
 				a.Inverted = m_inverted;
+				a.Depth = PlotArea.m_view3d.Depth;
+				a.Elevation = PlotArea.m_view3d.Elevation;
+				a.Rotation = PlotArea.m_view3d.Rotation;
 				return a;
 			}
 			set
 			{
 				if (value != null)
+				{
 					Inverted = value.Inverted;
+					PlotArea.m_view3d.SetValues(value.Depth, value.Elevation, value.Rotation);
+				}
 			}
 		}
 
@@ -125,85 +131,113 @@ namespace C1.Win.C1Chart
 			foreach (ChartAxis a in axes)
 				a.AutoPosition(g, inner);
 
-			// the plot is what the axes leave
+			// the plot is what the axes leave; the plot's size sets each axis's scale, and with it the width of its
+			// labels, so again while an axis placed against the plot comes out thicker or thinner than measured
 			Rectangle plot = inner;
 			int[] thick = new int[3];
-			for (int i = 0; i < 3; i++)
+			for (int pass = 0; pass < 4; pass++)
 			{
-				ChartAxis a = axes[i];
-				if (!takesSpace(a))
-					continue;
-				switch (a.m_compass)
+				bool changed = false;
+				plot = inner;
+				for (int i = 0; i < 3; i++)
 				{
-					case C1.Win.C1ChartBase.CompassEnum.North:
-						thick[i] = a.m_size.Height;
-						plot.Y += thick[i];
-						plot.Height -= thick[i];
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.South:
-						thick[i] = a.m_size.Height;
-						plot.Height -= thick[i];
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.West:
-						thick[i] = a.m_size.Width;
-						plot.X += thick[i];
-						plot.Width -= thick[i];
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.East:
-						thick[i] = a.m_size.Width;
-						plot.Width -= thick[i];
-						break;
+					ChartAxis a = axes[i];
+					if (!takesSpace(a))
+						continue;
+					switch (a.m_compass)
+					{
+						case C1.Win.C1ChartBase.CompassEnum.North:
+							thick[i] = a.m_size.Height;
+							plot.Y += thick[i];
+							plot.Height -= thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.South:
+							thick[i] = a.m_size.Height;
+							plot.Height -= thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.West:
+							thick[i] = a.m_size.Width;
+							plot.X += thick[i];
+							plot.Width -= thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.East:
+							thick[i] = a.m_size.Width;
+							plot.Width -= thick[i];
+							break;
+					}
 				}
-			}
-			// room for the first and last annotations that hang past the ends of an axis
-			if (m_extraMargins.Width != 0)
-			{
-				int left = inner.X - m_extraMargins.X;
-				if (left > plot.X - inner.X)
+				// room for the first and last annotations that hang past the ends of an axis
+				if (m_extraMargins.Width != 0)
 				{
-					plot.Width -= left - (plot.X - inner.X);
-					plot.X = inner.X + left;
+					int left = inner.X - m_extraMargins.X;
+					if (left > plot.X - inner.X)
+					{
+						plot.Width -= left - (plot.X - inner.X);
+						plot.X = inner.X + left;
+					}
+					int right = m_extraMargins.Width - inner.Right;
+					if (right > inner.Right - plot.Right)
+						plot.Width -= right - (inner.Right - plot.Right);
 				}
-				int right = m_extraMargins.Width - inner.Right;
-				if (right > inner.Right - plot.Right)
-					plot.Width -= right - (inner.Right - plot.Right);
-			}
-			if (m_extraMargins.Height != 0)
-			{
-				int top = inner.Y - m_extraMargins.Y;
-				if (top > plot.Y - inner.Y)
+				if (m_extraMargins.Height != 0)
 				{
-					plot.Height -= top - (plot.Y - inner.Y);
-					plot.Y = inner.Y + top;
+					int top = inner.Y - m_extraMargins.Y;
+					if (top > plot.Y - inner.Y)
+					{
+						plot.Height -= top - (plot.Y - inner.Y);
+						plot.Y = inner.Y + top;
+					}
+					int bottom = m_extraMargins.Height - inner.Bottom;
+					if (bottom > inner.Bottom - plot.Bottom)
+						plot.Height -= bottom - (inner.Bottom - plot.Bottom);
 				}
-				int bottom = m_extraMargins.Height - inner.Bottom;
-				if (bottom > inner.Bottom - plot.Bottom)
-					plot.Height -= bottom - (inner.Bottom - plot.Bottom);
-			}
-			if (plot.Width < 1) plot.Width = 1;
-			if (plot.Height < 1) plot.Height = 1;
+				if (plot.Width < 1) plot.Width = 1;
+				if (plot.Height < 1) plot.Height = 1;
 
-			// place each axis against the plot; its place and size set its scaling
-			for (int i = 0; i < 3; i++)
-			{
-				ChartAxis a = axes[i];
-				Rectangle ar = plot;
-				switch (a.m_compass)
+				// place each axis against the plot; its place and size set its scaling
+				for (int i = 0; i < 3; i++)
 				{
-					case C1.Win.C1ChartBase.CompassEnum.North:
-						ar = new Rectangle(plot.X, plot.Y - thick[i], plot.Width, thick[i]);
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.South:
-						ar = new Rectangle(plot.X, plot.Bottom, plot.Width, thick[i]);
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.West:
-						ar = new Rectangle(plot.X - thick[i], plot.Y, thick[i], plot.Height);
-						break;
-					case C1.Win.C1ChartBase.CompassEnum.East:
-						ar = new Rectangle(plot.Right, plot.Y, thick[i], plot.Height);
-						break;
+					ChartAxis a = axes[i];
+					Rectangle ar = plot;
+					switch (a.m_compass)
+					{
+						case C1.Win.C1ChartBase.CompassEnum.North:
+							ar = new Rectangle(plot.X, plot.Y - thick[i], plot.Width, thick[i]);
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.South:
+							ar = new Rectangle(plot.X, plot.Bottom, plot.Width, thick[i]);
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.West:
+							ar = new Rectangle(plot.X - thick[i], plot.Y, thick[i], plot.Height);
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.East:
+							ar = new Rectangle(plot.Right, plot.Y, thick[i], plot.Height);
+							break;
+					}
+					a.AutoPosition(g, ar);
+					// the axis line stands at the plot's edge whatever its labels take
+					switch (a.m_compass)
+					{
+						case C1.Win.C1ChartBase.CompassEnum.North:
+							a.m_location.Y = plot.Y - a.m_size.Height;
+							changed |= takesSpace(a) && a.m_size.Height != thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.South:
+							a.m_location.Y = plot.Bottom;
+							changed |= takesSpace(a) && a.m_size.Height != thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.West:
+							a.m_location.X = plot.X - a.m_size.Width;
+							changed |= takesSpace(a) && a.m_size.Width != thick[i];
+							break;
+						case C1.Win.C1ChartBase.CompassEnum.East:
+							a.m_location.X = plot.Right;
+							changed |= takesSpace(a) && a.m_size.Width != thick[i];
+							break;
+					}
 				}
-				a.AutoPosition(g, ar);
+				if (!changed)
+					break;
 			}
 			PlotArea.AutoPosition(g, plot);
 			if (PlotArea.Is3DPlot)
@@ -256,6 +290,9 @@ namespace C1.Win.C1Chart
 	public class AreaSerializer
 	{
 		private bool m_inverted = false;
+		private int m_depth = 0;
+		private int m_elevation = 0;
+		private int m_rotation = 0;
 
 		public AreaSerializer()
 		{
@@ -265,6 +302,25 @@ namespace C1.Win.C1Chart
 		{
 			get { return m_inverted; }
 			set { m_inverted = value; }
+		}
+
+		// the 3D view of the plot area
+		public int Depth
+		{
+			get { return m_depth; }
+			set { m_depth = value; }
+		}
+
+		public int Elevation
+		{
+			get { return m_elevation; }
+			set { m_elevation = value; }
+		}
+
+		public int Rotation
+		{
+			get { return m_rotation; }
+			set { m_rotation = value; }
 		}
 	}
 }
