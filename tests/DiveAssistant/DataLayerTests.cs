@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Selmerix.DiveAssistant;
 using Selmerix.DiveAssistant.PocketPC;
 using Xunit;
 
@@ -45,6 +46,18 @@ namespace Tests.DiveAssistant
 			Assert.Equal("Rescue Diver", lq.QualificationName);
 			Assert.True(lq.Expires);
 			Assert.Equal(When, lq.ExpiryDate);
+		}
+
+		[Fact]
+		public void OrganisationKeepsTheDateItWasAdded()
+		{
+			DiveOrganisations.LoadMaxId();
+			DiveOrganisation org = new DiveOrganisation(-1);
+			org.ProvideNewID(DiveOrganisations.getNextId());
+			org.ShortName = "CMAS";
+			org.Save();
+
+			Assert.Equal(DateTime.Today, new DiveOrganisation(org.ID).LastUpdated.Date);
 		}
 
 		[Fact]

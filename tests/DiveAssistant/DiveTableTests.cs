@@ -124,8 +124,9 @@ namespace Tests.DiveAssistant
 			typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] { EventArgs.Empty });
 		}
 
-		[Fact]
-		public void DiveFormFillsGroupsFromTheDefaultTable()
+		// The current diver (imperial, US Navy table, AutoCalc) with a first dive out at 10:50 in group H on firstDay,
+		// and the dive form open on a second dive made as the dive log makes a new one (dated now)
+		static FormPPCDive SecondDiveForm(DateTime firstDay, out formMain home)
 		{
 			Import();
 			PPCDivers.LoadMaxId();
@@ -140,16 +141,15 @@ namespace Tests.DiveAssistant
 			PPCDive first = new PPCDive(-1, diver.ID);
 			first.ProvideNewID(Dives.getNextId());
 			first.DiveNo = 1;
-			first.DiveDate = DateTime.Today;
+			first.DiveDate = firstDay;
 			first.TimeOutHours = "10";
 			first.TimeOutMinutes = "50";
 			first.PressureGroupOut = "H";
 			first.Save();
-			formMain home = new formMain();
+			home = new formMain();
 			PPCDive dive = new PPCDive(-1, diver.ID);
 			dive.ProvideNewID(Dives.getNextId());
 			dive.DiveNo = 2;
-			dive.DiveDate = DateTime.Today;
 			FormPPCDive form = new FormPPCDive();
 			form.InitForm(home, dive);
 			form.Show();
@@ -158,14 +158,39 @@ namespace Tests.DiveAssistant
 			Enter(form, "textBoxDepth", "50");
 			Enter(form, "textBoxBottomTimeHours", "0");
 			Enter(form, "textBoxBottomTimeMinutes", "20");
+			return form;
+		}
 
-			// H after 2:00 on the surface is E; E at 50 ft carries 38 min; 20 + 38 min at 50 ft ends in H
+		// H after 2:00 on the surface is E; E at 50 ft carries 38 min; 20 + 38 min at 50 ft ends in H
+		static void AssertRepetitiveDive(Form form)
+		{
 			Assert.Equal("2", form.Controls.Find("textBoxSIHours", true)[0].Text);
 			Assert.Equal("E", form.Controls.Find("comboBoxPGIn", true)[0].Text);
 			Assert.Equal("38", form.Controls.Find("labelRNT", true)[0].Text);
 			Assert.Equal("20", form.Controls.Find("labelABT", true)[0].Text);
 			Assert.Equal("58", form.Controls.Find("labelTBT", true)[0].Text);
 			Assert.Equal("H", form.Controls.Find("comboBoxPGOut", true)[0].Text);
+		}
+
+		[Fact]
+		public void DiveFormFillsGroupsFromTheDefaultTable()
+		{
+			formMain home;
+			FormPPCDive form = SecondDiveForm(DateTime.Today, out home);
+			AssertRepetitiveDive(form);
+			form.Close();
+			home.Dispose();
+		}
+
+		// a first dive some days back, and the second dive's date picked to that day
+		[Fact]
+		public void DivePickedOnTheFirstDivesDayGetsItsGroups()
+		{
+			formMain home;
+			FormPPCDive form = SecondDiveForm(DateTime.Today.AddDays(-3), out home);
+			Assert.Equal("", form.Controls.Find("textBoxSIHours", true)[0].Text);
+			((DateTimePicker)form.Controls.Find("dateTimePickerDiveDate", true)[0]).Value = DateTime.Today.AddDays(-3);
+			AssertRepetitiveDive(form);
 			form.Close();
 			home.Dispose();
 		}

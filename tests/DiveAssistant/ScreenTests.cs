@@ -216,6 +216,32 @@ namespace Tests.DiveAssistant
 			form.Close();
 		}
 
+		// editing a point to a depth that is no number is refused; after Cancel the point is as it was
+		[Fact]
+		public void RefusedProfileEditLeavesThePoint()
+		{
+			PPCDive dive = new PPCDive(-1, diver.ID);
+			dive.DiveProfile = "0,0|20,18.5";
+			FormPPCProfile form = new FormPPCProfile();
+			form.InitForm(parent, dive);
+			form.Show();
+			ListView list = (ListView)Find(form, "listViewProfile");
+			list.Items[1].Selected = true;
+			list.ContextMenu.MenuItems[2].PerformClick();
+			// Mono's message box is a MessageBoxForm
+			OnDialog(delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == "MessageBoxForm")
+						return f;
+				return null;
+			});
+			Enter(form, "textBoxTime", "12", "textBoxDepth", "x", "buttonOK");
+			((Button)Find(form, "buttonCancel")).PerformClick();
+			form.Close();
+			Assert.Equal("0,0|20,18.5", dive.DiveProfile);
+		}
+
 		[Fact]
 		public void ProfileChartDrawsTheSavedPointsWhenReopened()
 		{

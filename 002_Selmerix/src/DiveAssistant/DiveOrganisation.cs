@@ -160,7 +160,7 @@ namespace Selmerix.DiveAssistant
 		private bool InsertOrganisation()
 		{
 			bool retval = true;
-			String Query = "INSERT INTO DiveOrganisations_tab VALUES(" + ID + ", '" + Connection.SQLFix(m_ShortName) + "', '" + Connection.SQLFix(m_FullName) + "', ' " + Connection.DateString(DateTime.Now) + "')";
+			String Query = "INSERT INTO DiveOrganisations_tab VALUES(" + ID + ", '" + Connection.SQLFix(m_ShortName) + "', '" + Connection.SQLFix(m_FullName) + "', '" + Connection.DateString(DateTime.Now) + "')";
 			
 			SqlCeConnection rdConn = Selmerix.DiveAssistant.PocketPC.PPCConnection.getLogConnection();
 

@@ -2287,7 +2287,12 @@ namespace Selmerix.DiveAssistant.PocketPC
 
         private void dateTimePickerDiveDate_ValueChanged(object sender, System.EventArgs e)
         {
+            if (isLoading)
+                return;
+
+            pDive.DiveDate = dateTimePickerDiveDate.Value;
             SetSI();
+            CalcDive();
         }
 
 		private void SetSI()

@@ -209,16 +209,20 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			int time;
+			double depth;
 			try
 			{
-				pPoint.Time = int.Parse(textBoxTime.Text);
-				pPoint.Depth = double.Parse(textBoxDepth.Text);
+				time = int.Parse(textBoxTime.Text);
+				depth = double.Parse(textBoxDepth.Text);
 			}
 			catch
 			{
 				MessageBox.Show("Please enter the time in minutes and the depth as numbers.");
 				return;
 			}
+			pPoint.Time = time;
+			pPoint.Depth = depth;
 
 			if (isNew)
 			{
