@@ -228,14 +228,7 @@ namespace Tests.DiveAssistant
 			ListView list = (ListView)Find(form, "listViewProfile");
 			list.Items[1].Selected = true;
 			list.ContextMenu.MenuItems[2].PerformClick();
-			// Mono's message box is a MessageBoxForm
-			OnDialog(delegate
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f.GetType().Name == "MessageBoxForm")
-						return f;
-				return null;
-			});
+			OnDialog(delegate { return ShellTests.Shown("MessageBoxForm"); });
 			Enter(form, "textBoxTime", "12", "textBoxDepth", "x", "buttonOK");
 			((Button)Find(form, "buttonCancel")).PerformClick();
 			form.Close();

@@ -79,7 +79,7 @@ namespace Tests.DiveAssistant
 		}
 
 		// The open form of one of these types (Mono's message box is a MessageBoxForm)
-		static Form Shown(params string[] types)
+		internal static Form Shown(params string[] types)
 		{
 			foreach (Form f in Application.OpenForms)
 				if (f.Visible && Array.IndexOf(types, f.GetType().Name) >= 0)

@@ -220,21 +220,19 @@ namespace C1.Win.C1Chart
 					{
 						case C1.Win.C1ChartBase.CompassEnum.North:
 							a.m_location.Y = plot.Y - a.m_size.Height;
-							changed |= takesSpace(a) && a.m_size.Height != thick[i];
 							break;
 						case C1.Win.C1ChartBase.CompassEnum.South:
 							a.m_location.Y = plot.Bottom;
-							changed |= takesSpace(a) && a.m_size.Height != thick[i];
 							break;
 						case C1.Win.C1ChartBase.CompassEnum.West:
 							a.m_location.X = plot.X - a.m_size.Width;
-							changed |= takesSpace(a) && a.m_size.Width != thick[i];
 							break;
 						case C1.Win.C1ChartBase.CompassEnum.East:
 							a.m_location.X = plot.Right;
-							changed |= takesSpace(a) && a.m_size.Width != thick[i];
 							break;
 					}
+					bool ns = a.m_compass == C1.Win.C1ChartBase.CompassEnum.North || a.m_compass == C1.Win.C1ChartBase.CompassEnum.South;
+					changed |= takesSpace(a) && (ns ? a.m_size.Height : a.m_size.Width) != thick[i];
 				}
 				if (!changed)
 					break;
