@@ -137,21 +137,26 @@ namespace C1Win.Tests
 		[Fact]
 		public void ThreeDViewIsSavedWithTheLayout()
 		{
-			C1Chart chart = Chart();
-			chart.ChartGroups[0].ChartType = Chart2DTypeEnum.Bar;
-			View3D v = chart.ChartArea.PlotArea.View3D;
-			v.Depth = 20;
-			v.Elevation = 30;
-			v.Rotation = 15;
-			Bitmap bmp = chart.GetImage();
+			// a pie's elevation of 60 is past the -45..45 of the XY chart it is loaded into
+			foreach (Chart2DTypeEnum type in new Chart2DTypeEnum[] { Chart2DTypeEnum.Bar, Chart2DTypeEnum.Pie })
+			{
+				C1Chart chart = Chart();
+				chart.ChartGroups[0].ChartType = type;
+				View3D v = chart.ChartArea.PlotArea.View3D;
+				v.Depth = 20;
+				v.Elevation = type == Chart2DTypeEnum.Pie ? 60 : 30;
+				v.Rotation = 15;
+				Bitmap bmp = chart.GetImage();
 
-			C1Chart loaded = new C1Chart();
-			loaded.Size = chart.Size;
-			loaded.LoadChartFromString(chart.SaveChartToString());
-			Bitmap back = loaded.GetImage();
-			for (int x = 0; x < bmp.Width; x++)
-				for (int y = 0; y < bmp.Height; y++)
-					Assert.Equal(bmp.GetPixel(x, y), back.GetPixel(x, y));
+				C1Chart loaded = new C1Chart();
+				loaded.Size = chart.Size;
+				loaded.LoadChartFromString(chart.SaveChartToString());
+				Assert.Equal(v.Elevation, loaded.ChartArea.PlotArea.View3D.Elevation);
+				Bitmap back = loaded.GetImage();
+				for (int x = 0; x < bmp.Width; x++)
+					for (int y = 0; y < bmp.Height; y++)
+						Assert.Equal(bmp.GetPixel(x, y), back.GetPixel(x, y));
+			}
 		}
 
 		[Fact]

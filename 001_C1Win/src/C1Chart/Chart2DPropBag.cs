@@ -190,6 +190,8 @@ namespace C1.Win.C1Chart
 			// ChartGroups
 			m_owner.ChartGroups.m_groups[0].fromOther(pb.m_groups[0]);
 			m_owner.ChartGroups.m_groups[1].fromOther(pb.m_groups[1]);
+			// 3D view, once the groups are in: the elevation's limits follow the first group's type
+			m_owner.ChartArea._area.PlotArea.m_view3d.SetValues(pb.ChartArea.Depth, pb.ChartArea.Elevation, pb.ChartArea.Rotation);
 			// StyleContext
 			m_owner.StyleContext = pb.m_namedStyles.GetStyles();
 			// Labels

@@ -75,10 +75,7 @@ namespace C1.Win.C1Chart
 			set
 			{
 				if (value != null)
-				{
 					Inverted = value.Inverted;
-					PlotArea.m_view3d.SetValues(value.Depth, value.Elevation, value.Rotation);
-				}
 			}
 		}
 
