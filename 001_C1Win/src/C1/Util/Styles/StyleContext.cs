@@ -253,6 +253,7 @@ public class StyleContext
 		m = (Margins) s.GetAttribute(StyleAttributesEnum.Padding); 
 		wh.Width += m.Left + m.Right; 
 		wh.Height += m.Top + m.Bottom; 
+		sz = SizeF.Empty; 
 		if (str != null)
 		{
 			if (str.Length > 0)
