@@ -966,7 +966,9 @@ namespace C1.Win.C1Chart
 		/// </summary>
 		public void Remove(Label label)
 		{
-			InnerList.Remove(label);
+			int index = InnerList.IndexOf(label);
+			if (index >= 0)
+				RemoveAt(index);
 		}
 
 		/// <summary>
