@@ -333,7 +333,7 @@ namespace C1.Win.C1Chart
 		private Color ChangeBrightness(Color clr, float val)
 		{
 			Color outc;
-			outc = Color.FromArgb(AdjustToLimits((int)(clr.R * val), 0, 255), AdjustToLimits((int)(clr.G * val), 0, 255), AdjustToLimits((int)(clr.B * val), 0, 255));
+			outc = Color.FromArgb(clr.A, AdjustToLimits((int)(clr.R * val), 0, 255), AdjustToLimits((int)(clr.G * val), 0, 255), AdjustToLimits((int)(clr.B * val), 0, 255));
 			return outc;
 		}
 
