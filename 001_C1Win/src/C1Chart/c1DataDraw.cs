@@ -193,6 +193,10 @@ namespace C1.Win.C1Chart
 				ip.brush = brush;
 				ip.pen = pen;
 				ip.Draw(g);
+				ip.brush = null;
+				ip.pen = null;
+				if (polys != null)
+					polys.Add(ip);
 			}
 		}
 		#endregion
