@@ -92,13 +92,13 @@ namespace C1Win.Tests
 			Assert.True(ColourNear(bmp, falling.X + 5, falling.Y, Color.Red));
 		}
 
-		// a stacked series stands on the totals of those before it; the Y axis reaches the top and zero
+		// a stacked series stands on the totals of those before it, on zero past their last point; the Y axis reaches the top and zero
 		[Theory]
 		[InlineData(Chart2DTypeEnum.Bar)]
 		[InlineData(Chart2DTypeEnum.Area)]
 		public void StackedSeriesReachTheirTotals(Chart2DTypeEnum type)
 		{
-			C1Chart chart = Chart(type, Ys(new double[] { 3, 5, 2 }), Ys(new double[] { 4, 6, 1 }));
+			C1Chart chart = Chart(type, Ys(new double[] { 3, 5, 2 }), Ys(new double[] { 4, 6, 1, 7 }));
 			chart.ChartGroups[0].Stacked = true;
 			chart.GetImage();
 
@@ -107,6 +107,7 @@ namespace C1Win.Tests
 			Point top = PointOf(chart, 1, 1), total = Pixel(chart, 2, 11);
 			Assert.InRange(top.X - total.X, -1, 1);
 			Assert.InRange(top.Y - total.Y, -1, 1);
+			Assert.InRange(PointOf(chart, 1, 3).Y - Pixel(chart, 4, 7).Y, -1, 1);
 		}
 
 		// a cluster takes ClusterWidth percent of the X spacing, its bars overlapping by ClusterOverlap percent

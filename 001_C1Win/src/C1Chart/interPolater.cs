@@ -89,7 +89,7 @@ namespace C1.Win.C1Chart
 				}
 				if (m_lo >= 0) 
 				{
-					while (m_lo < num - 2 && m_baseVal[m_lo + 1].X <= x) 
+					while (m_lo < num - 1 && m_baseVal[m_lo + 1].X <= x) 
 					{
 						if (x == m_baseVal[m_lo + 1].X  && m_lo < num - 3 && x == m_baseVal[m_lo + 1].X)
 						{
