@@ -269,7 +269,7 @@ namespace Selmerix.DiveAssistant
 			// then commit to the database.
 			// If this is a NewObject, then we need to insert it 
 			// first.
-			if(isDirty || isNewObject)
+			if(isDirty || isNewObject || this is LoadableObjectList)
 			{
 				// Do the save, overridden in derived objects.
 				doSave();
