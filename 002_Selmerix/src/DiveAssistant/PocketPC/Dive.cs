@@ -983,6 +983,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		public Int32 DiverTankSize(string unit)
 		{
+			EnsureLoaded ();
 			try
 			{
 				Int32 tank_size = Int32.Parse(this.mTankSize);
@@ -1010,6 +1011,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 	
 		public Int32 DiverPressureStart(string unit)
 		{
+			EnsureLoaded ();
 			try
 			{
 				Int32 psi = Int32.Parse(this.mPressureStart);
@@ -1037,6 +1039,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		public Int32 DiverPressureEnd(string unit)
 		{
+			EnsureLoaded ();
 			try
 			{
 				Int32 psi = Int32.Parse(this.mPressureEnd);
