@@ -232,6 +232,7 @@ namespace Tests.DiveAssistant
 			kit.Save();
 			Open();
 			string[] reopened = null;
+			bool clearable = true;
 			InNext(typeof(FormPPCDive), delegate(Form f)
 			{
 				for (int i = 0; i < Parts.Length; i += 2)
@@ -255,6 +256,7 @@ namespace Tests.DiveAssistant
 					typeof(Control).GetMethod(strokes[i], BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pad,
 						new object[] { new MouseEventArgs(MouseButtons.Left, 1, int.Parse(strokes[i + 1]), 16, 0) });
 				Set(f, "checkBoxLock", "True");
+				clearable = Find(f, "buttonSignatureClear").Enabled;
 			});
 			Pick(0, -1);
 			Assert.Equal("Red Sea", List.Items[0].SubItems[1].Text);
@@ -268,6 +270,7 @@ namespace Tests.DiveAssistant
 				entered[i / 2] = Parts[i + 1];
 			new string[] { "Partly Cloudy", "True", "12/200/50/32/68/0/", "4.5/3/4.5", "/BCD///", "14,16 24,16 ", "True" }.CopyTo(entered, Parts.Length / 2);
 			Assert.Equal(entered, reopened);
+			Assert.False(clearable);	// a locked dive's signature is not cleared
 		}
 
 		[Fact]
@@ -278,6 +281,7 @@ namespace Tests.DiveAssistant
 			InNext(typeof(FormPPCDive), delegate(Form f)
 			{
 				Set(f, "comboBoxLocation", "Malta");
+				Set(f, "textBoxDive", "");
 				Set(f, "textBoxDepth", "31");
 				Set(f, "textBoxTimeInMinutes", "60");
 				typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find(f, "textBoxTimeInMinutes"), new object[] { EventArgs.Empty });
@@ -290,6 +294,7 @@ namespace Tests.DiveAssistant
 			Assert.Equal("31", saved.Depth);
 			Assert.Equal("59", saved.TimeInMinutes);
 			Assert.Equal("Thistlegorm", saved.Site);
+			Assert.Equal(1, saved.DiveNo);
 		}
 
 		[Fact]

@@ -618,7 +618,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 				if(save)
 				{
-					pDive.DiveNo = int.Parse(textBoxDive.Text);
+					try
+					{
+						pDive.DiveNo = int.Parse(textBoxDive.Text);
+					}
+					catch
+					{
+					}
 					pDive.DiveDate = dateTimePickerDiveDate.Value;
 					pDive.Location = comboBoxLocation.Text;
 					pDive.Site = comboBoxDiveSite.Text;
@@ -2185,6 +2191,8 @@ namespace Selmerix.DiveAssistant.PocketPC
             areaSignature.Enabled = false;
             _signature.Enabled = false;
             comboBoxDiveType.Enabled = false;
+            buttonSignatureClear.Enabled = false;
+            dateTimePickerDiveDate.Enabled = false;
 
 
             menuItemTankDelete.Enabled = false;
@@ -2260,6 +2268,8 @@ namespace Selmerix.DiveAssistant.PocketPC
             areaSignature.Enabled = true;
             _signature.Enabled = true;
             comboBoxDiveType.Enabled = true;
+            buttonSignatureClear.Enabled = true;
+            dateTimePickerDiveDate.Enabled = true;
 
 
             menuItemTankDelete.Enabled = true;
