@@ -965,6 +965,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			this.pHistory.ServiceDetails = "";
 			this.pHistory.Servicer = "";
 			this.pHistory.ServiceDate = System.DateTime.Now;
+			this.dateTimePickerServiceHistory.Value = this.pHistory.ServiceDate;
 			EnableControls(false);
 			this.isEdit = false;
 			panelServicer.Show();
