@@ -179,6 +179,10 @@ namespace Tests.DiveAssistant
 			location.ProvideNewID(PPCLocations.getNextId());
 			location.location = "Red Sea";
 			location.Save();
+			PPCLocation sinai = new PPCLocation(-1, diver.ID);
+			sinai.ProvideNewID(PPCLocations.getNextId());
+			sinai.location = "Sinai";
+			sinai.Save();
 			home = new formMain();
 			FormPPCDiveSites form = new FormPPCDiveSites();
 			form.InitForm(diver, Program.LocationList, home);
@@ -190,6 +194,14 @@ namespace Tests.DiveAssistant
 			PPCDiveSite site = new PPCLocations(diver.ID).getIDLocation(location.ID).getDiveSite(0);
 			Assert.Equal("Thistlegorm", site.Name);
 			Assert.Equal("27.81", site.Latitude);
+
+			// moved to another location: listed there alone, and saved there
+			((ListView)Find(form, "listViewDiveSites")).Items[0].Selected = true;
+			((MenuItem)Field(form, "menuItemEdit")).PerformClick();
+			Enter(form, "comboBoxPanelLocation", "Sinai", "buttonOK");
+			Assert.Empty(((ListView)Find(form, "listViewDiveSites")).Items);
+			Assert.Equal("Thistlegorm", ((PPCLocation)Program.LocationList.getIDLocation(sinai.ID)).getDiveSite(0).Name);
+			Assert.Equal("Thistlegorm", new PPCLocations(diver.ID).getIDLocation(sinai.ID).getDiveSite(0).Name);
 			form.Close();
 		}
 

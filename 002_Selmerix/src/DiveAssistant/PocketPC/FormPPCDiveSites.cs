@@ -307,6 +307,13 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 			if(location == null)
 				return;
+
+			bool moved = isEdit && pDiveSite.LocationId != location.ID;
+			if(moved)
+			{
+				PPCLocation oldLocation = (PPCLocation)Program.LocationList.getIDLocation(pDiveSite.LocationId);
+				oldLocation.RemoveDiveSite(pDiveSite);
+			}
 				
 			pDiveSite.LocationId = location.ID;
 			pDiveSite.Name = textBoxDiveSite.Text;
@@ -316,7 +323,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 			pDiveSite.LastUpdated = DateTime.Now;
 			pDiveSite.Save();
 	
-			if(!isEdit)
+			if(!isEdit || moved)
 			{
 				location.AddDiveSite(pDiveSite);
 			}

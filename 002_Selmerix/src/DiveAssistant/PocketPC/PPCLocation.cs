@@ -79,6 +79,11 @@ namespace Selmerix.DiveAssistant.PocketPC
 			DiveSites().Add(site);
 		}
 
+		public void RemoveDiveSite(PPCDiveSite site)
+		{
+			DiveSites().Remove(site);
+		}
+
 		public void DeleteDiveSite(int id)
 		{
 			DiveSites().DeleteDiveSite(id);
