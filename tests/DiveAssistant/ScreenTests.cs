@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 using Selmerix.DiveAssistant.PocketPC;
@@ -110,6 +111,16 @@ namespace Tests.DiveAssistant
 			PPCQualification q = (PPCQualification)loaded.Qualifications.getQualification(0);
 			Assert.Equal("CMAS", q.Organisation);
 			Assert.Equal("Two Star", q.QualificationName);
+
+			// the qualifications panel: New before an organisation is picked opens nothing to save
+			FormPPCQualification quals = new FormPPCQualification();
+			quals.InitForm(q, parent);
+			quals.Show();
+			typeof(FormPPCQualification).GetMethod("imageButtonQualification_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(quals, new object[] { null, EventArgs.Empty });
+			((MenuItem)typeof(FormPPCQualification).GetField("menuItemQualificationNew", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(quals)).PerformClick();
+			((Button)Find(quals, "buttonQualificationOK")).PerformClick();
+			Assert.False(Find(quals, "panelQualification").Visible);
+			quals.Dispose();
 		}
 
 		[Fact]

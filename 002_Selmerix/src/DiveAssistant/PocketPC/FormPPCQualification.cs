@@ -420,6 +420,10 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 		private void menuItemQualificationNew_Click(object sender, System.EventArgs e)
 		{
+			if(comboBoxQualificationPanelOrganisations.SelectedIndex < 0)
+			{
+				return;
+			}
 			isNew = true;
 			dQual = new DiveQualification(-1);
 			dQual.ProvideNewID(DiveQualifications.getNextId());
