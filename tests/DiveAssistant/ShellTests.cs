@@ -200,7 +200,7 @@ namespace Tests.DiveAssistant
 			((MenuItem)Field(form, "menuItemEdit")).PerformClick();
 			Enter(form, "comboBoxPanelLocation", "Sinai", "buttonOK");
 			Assert.Empty(((ListView)Find(form, "listViewDiveSites")).Items);
-			Assert.Equal("Thistlegorm", ((PPCLocation)Program.LocationList.getIDLocation(sinai.ID)).getDiveSite(0).Name);
+			Assert.Equal("Thistlegorm", Program.LocationList.getIDLocation(sinai.ID).getDiveSite(0).Name);
 			Assert.Equal("Thistlegorm", new PPCLocations(diver.ID).getIDLocation(sinai.ID).getDiveSite(0).Name);
 			form.Close();
 		}

@@ -310,10 +310,7 @@ namespace Selmerix.DiveAssistant.PocketPC
 
 			bool moved = isEdit && pDiveSite.LocationId != location.ID;
 			if(moved)
-			{
-				PPCLocation oldLocation = (PPCLocation)Program.LocationList.getIDLocation(pDiveSite.LocationId);
-				oldLocation.RemoveDiveSite(pDiveSite);
-			}
+				Program.LocationList.getIDLocation(pDiveSite.LocationId).RemoveDiveSite(pDiveSite);
 				
 			pDiveSite.LocationId = location.ID;
 			pDiveSite.Name = textBoxDiveSite.Text;
